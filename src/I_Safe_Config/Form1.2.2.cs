@@ -4,30 +4,17 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using GLOBALS;
-using EPS_H_LIB;
 using System.IO;
 using System.Net.Sockets;
 using ENET3_Manage;
 using INCOMING_MESSAGE_PARSER;
 using System.Diagnostics;
 using Data_Types;
-using ENET3_Manage.Define;
-using Progress_Bar_Object;
-using INCOMING_MESSAGE_PARSER.INCOMING_MESSAGE;
-using INCOMING_MESSAGE_PARSER.INCOMING_MESSAGE.LONG_DATA;
-using Lilo_Log_Analyzer;
-using Kml;
-using I_Safe_Config.Events_Manager;
-using I_Safe_Config.Data_Class;
 using System.Linq.Expressions;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using ENET3_Manage.Data_Events;
-using Little_Black_Upgrade;
-using Lilo_HandShake_Library;
 using IniFile;
-using ENET3_Manage.Define.Data_Mode;
 
 
 

@@ -9,68 +9,6 @@ namespace I_Safe_Config
 {
     public partial class Form1 : Form
     {
-        private Button ConnectButton;
-        private Button DisconnectButton;
-        private Button SendParamsButton;
-        private Button LoadParamsButton;
-        private Button SetDefaultsButton;
-        private ComboBox ComComboBox;
-        private TreeView Maneuvers_Types_Tree_View;
-        private Panel Manuver_Params_Panel;
-        private CheckBox Manuver_Params_Active_CheckBox;
-        private ComboBox Manuver_Params_Levels_To_Report_ComboBox;
-        private ComboBox Manuver_Params_Turn_On_Buzzer_ComboBox;
-        private ComboBox Manuver_Params_Turn_On_Led_ComboBox;
-        private ComboBox Manuver_Params_Report_Type_ComboBox;       
-        private Label ManuverTypeLabel;
-        private CheckBox Led_Notification_Active_CheckBox;
-        private CheckBox Buzzer_Notification_Active_CheckBox;
-        private ToolStripProgressBar Progress_Status_Bar;
-        private TreeView Accident_Types_Tree_View;
-        private NumericUpDown Accident_Minimal_Time_Numeric;
-        private NumericUpDown Data_To_Save_After_Accident_Numeric;
-        private NumericUpDown Data_To_Save_Before_Accident_Numeric;
-        private NumericUpDown Accident_Neg_Trigger_On_Z_Numeric;
-        private NumericUpDown Accident_Pos_Trigger_On_Z_Numeric;
-        private NumericUpDown Accident_Neg_Trigger_On_Y_Numeric;
-        private NumericUpDown Accident_Pos_Trigger_On_Y_Numeric;
-        private NumericUpDown Accident_Neg_Trigger_On_X_Numeric;
-        private NumericUpDown Accident_Pos_Trigger_On_X_Numeric;
-        private NumericUpDown Accident_Time_To_Check_Speed_Numeric;
-        private CheckBox Accident_Active_CheckBox;
-        private CheckBox Accident_Turn_On_Led_CheckBox;
-        private CheckBox Accident_Turn_On_Buzzer_CheckBox;
-        private ComboBox Accident_Report_Type_ComboBox;
-        private NumericUpDown Accident_Speed_Level_Numeric;
-        private Button Load_Accident_Parameters_Only_Button;
-        private Button Send_Accident_Parameters_Only_Button;
-        private Label Accident_Type_Label;
-        private NumericUpDown Manuver_Params_Time_To_Report_Numeric;
-        private NumericUpDown Manuver_Params_Ignoring_Time_Numeric;
-        private Button Load_Off_Road_Params_Button;
-        private Button Send_Off_Road_Params_Button;
-        private CheckBox Off_Road_Active_Check_Box;
-        private ComboBox Off_Road_Calculate_Logic_ComboBox;
-        private ComboBox Off_Road_Turn_On_Led_ComboBox;
-        private NumericUpDown Off_Road_Total_Minutes_In_Third_Level_Numeric_Up_Down;
-        private NumericUpDown Off_Road_Total_Minutes_In_Second_Level_Numeric_Up_Down;       
-        private Button Load_Only_Global_Params_Button;
-        private Button Send_Only_Global_Params_Button;
-        private Button Load_Accident_Data_Button;        
-        private Button Delete_Accident_Data_Button;               
-        private Button Reset_Old_Unit_Angles_Button;
-        private NumericUpDown Manuver_Third_Level_G_Numeric_Up_Down;
-        private ToolStripMenuItem Menu_Load_Angle;
-        private ComboBox App_Working_Mode_CombBox;
-        private NumericUpDown Manuver_Second_Level_G_Numeric_Up_Down;
-        private NumericUpDown Manuver_First_Level_G_Numeric_Up_Down;
-        private Button Do_Reset_Button;
-        private Button Load_Only_Manuver_Params_Button;
-        private Button Send_Only_Manuver_Params_Button;
-        private ComboBox Star_Link_Type_Combo;
-        private Label Maneuver_Result_Label;
-        private CheckBox Connect_To_USB_CheckBox;
-        private NumericUpDown Manuver_Total_Percent_Numeric_Up_Down;
         
         private void Off_Road_Total_Minutes_In_Second_Level_Numeric_Up_Down_ValueChanged(object sender, EventArgs e)
         {
@@ -303,13 +241,6 @@ namespace I_Safe_Config
         {          
             Update_Params(1);
         }                
-        
-        private ALL_PARAMETERS_STRUCT All_Settings_Var;
-
-        private int CURRENT_SELECTED_NODE;
-        private int CURRENT_ACCIDNET_SELECTED_NODE;
-
-        private bool INIT_FIRST_TIME;
 
         private void Manuver_Params_Active_CheckBox_CheckedChanged(object sender, EventArgs e)
         {          
@@ -428,10 +359,8 @@ namespace I_Safe_Config
 
                 if (Off_Road_Active_Check_Box.Checked == act_n)
                 {
-                    // This buzzer handler writes to the off-road LED combo box, not a buzzer
-                    // control, in both branches.
-                    Off_Road_Turn_On_Led_ComboBox.SelectedIndex = 4;
-                    Off_Road_Turn_On_Led_ComboBox.Enabled = true;
+                    Off_Road_Turn_On_Buzzer_ComboBox.SelectedIndex = 4;
+                    Off_Road_Turn_On_Buzzer_ComboBox.Enabled = true;
 
                     Update_Params(4);
                 }
@@ -447,8 +376,8 @@ namespace I_Safe_Config
 
                 if (Off_Road_Active_Check_Box.Checked == act_n)
                 {
-                    Off_Road_Turn_On_Led_ComboBox.SelectedIndex = 0;
-                    Off_Road_Turn_On_Led_ComboBox.Enabled = false;
+                    Off_Road_Turn_On_Buzzer_ComboBox.SelectedIndex = 0;
+                    Off_Road_Turn_On_Buzzer_ComboBox.Enabled = false;
 
                     Update_Params(4);
                 }

@@ -6,15 +6,9 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Data_Types;
 using ENET3_Manage;
-using ENET3_Manage.Data_Events;
-using ENET3_Manage.Define;
-using ENET3_Manage.Define.Data_Mode;
 using GLOBALS;
 using INCOMING_MESSAGE_PARSER;
 using IniFile;
-using Kml;
-using Little_Black_Upgrade;
-using Lilo_Log_Analyzer;
 
 
 namespace I_Safe_Config

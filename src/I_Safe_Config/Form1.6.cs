@@ -10,14 +10,14 @@ namespace I_Safe_Config
 {
     public partial class Form1 : Form
     {
-        private bool Process_Recieved_Safety_Long_Maneuver_Notification(List<byte> Data_List, bool Event_Recieved_In_Communication_Process, string Event_Original_Date_And_Time)
+        private bool Process_Recieved_Safety_Long_Maneuver_Notification(List<byte> Data_List, bool Event_Recieved_In_Communication_Process, string Event_Original_Date_And_Time = null)
         {
             Message_Parser_Class Message_parser = new Message_Parser_Class();
 
             // Both the original and the 2014 notification layouts are accepted. The baud-rate flag
             // tells the parser which framing to expect.
-            if (Message_parser.Check_If_Message_Is_Match(GLOBALS.SAFETY_LONG_MANUEVER_NOTIFICATION, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.BAUD_RATE_38400) ||
-                Message_parser.Check_If_Message_Is_Match(GLOBALS.SAFETY_LONG_MANUEVER_NOTIFICATION_2014, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.BAUD_RATE_38400))
+            if (Message_parser.Check_If_Message_Is_Match(GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.BAUD_RATE_38400) ||
+                Message_parser.Check_If_Message_Is_Match(GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION_2014, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.BAUD_RATE_38400))
             {
                 if (Event_Recieved_In_Communication_Process == true)
                 {
@@ -178,8 +178,8 @@ namespace I_Safe_Config
                 // The magnetometer flag must match the parse rule in
                 // Get_One_Second_Accident_or_Long_Maneuver_Data; otherwise zero axes would be
                 // displayed as real data.
-                case GLOBALS.INSTALLATION_OK_MANUVER_NOTIFICATION:
-                case GLOBALS.SAFETY_LONG_MANUEVER_NOTIFICATION:
+                case GLOBALS.Message_Types.INSTALLATION_OK_MANUVER_NOTIFICATION:
+                case GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION:
                     Have_Also_Magnometer = true;
                     break;
                 default:
@@ -358,8 +358,8 @@ namespace I_Safe_Config
                         // Only these two message types carry magnetometer axes. Samples of every
                         // other type are 6 bytes, and their mX, mY and mZ keep their default
                         // values.
-                        if (Message_Type == GLOBALS.INSTALLATION_OK_MANUVER_NOTIFICATION ||
-                            Message_Type == GLOBALS.SAFETY_LONG_MANUEVER_NOTIFICATION)
+                        if (Message_Type == GLOBALS.Message_Types.INSTALLATION_OK_MANUVER_NOTIFICATION ||
+                            Message_Type == GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION)
                         {
                             Temp_Accelerometer_Object.mX = (short)Get_Value_From_List(Data_List, ref i, 2);
                             Temp_Accelerometer_Object.mY = (short)Get_Value_From_List(Data_List, ref i, 2);

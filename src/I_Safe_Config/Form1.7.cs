@@ -1030,29 +1030,5 @@ namespace I_Safe_Config
                 }
             }
         }
-
-        //This Function Taked Control On Form Close Event And finish Inner Thread To Close Application Finaly.
-        [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool disposing)
-        {
-            // The threads and timers are stopped before the form is disposed, and finally makes
-            // sure base disposal runs even if stopping them throws.
-            if (disposing)
-            {
-                try
-                {
-                    //Close Threads
-                    Close_Threads_And_Timers();
-                }
-                finally
-                {
-                    base.Dispose(disposing);
-                }
-            }
-            else
-            {   
-                base.Dispose(disposing);
-            }
-        }
     }
 }

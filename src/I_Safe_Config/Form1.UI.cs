@@ -61,6 +61,7 @@ namespace I_Safe_Config
 			All_Settings_Var = new ALL_PARAMETERS_STRUCT();
 			//Create the fisrt Manager ENET3 object
 			ENET3 = new Enet3_Manager();
+			Message_Builder = new MESSAGE_BUILDER.Message_Builder_Class();
 			Viewer_Mode_Recieved_Data_List = new System.Collections.Generic.List<string>();
 			Viewer_Mode_Object_Data_List = new System.Collections.Generic.List<object>();
 			Viewer_Mode_Sound_Player = new SoundPlayer();
@@ -74,6 +75,9 @@ namespace I_Safe_Config
 			// build part to three.
 			this.Text = string.Concat("Super Safety Monitor Version: ", Last_Version.ToString(), ".", 1.ToString("00"), ".", 0.ToString("000"));
 			GetAvailableComPorts();
+			// The list is built again only when the ports present change, so the choice stays.
+			Check_If_Port_Available_Timer.Tick += (Timer_Sender, Timer_Args) => { if (ComComboBox.Enabled && !System.Linq.Enumerable.SequenceEqual(System.IO.Ports.SerialPort.GetPortNames(), System.Linq.Enumerable.Cast<string>(ComComboBox.Items))) GetAvailableComPorts(); };
+			Check_If_Port_Available_Timer.Start();
 			Create_Events_Callbacks();
 			Set_Application_Defaults();
 			Reset_Communication_Variabels();

@@ -452,6 +452,11 @@ namespace I_Safe_Config
             // designer components. On the finalizer path, other managed objects may already be
             // gone and must not be touched. If no components container was created, the viewer
             // thread is also left alone here.
+            if (disposing)
+            {
+                //Close Threads
+                Close_Threads_And_Timers();
+            }
             if(disposing && (components != null))
             {
                 // Stop Thread if needed.
@@ -478,6 +483,21 @@ namespace I_Safe_Config
             // The base Form must always be disposed, whatever the value of disposing. That is why
             // this call sits outside the if block.
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Stops the timers and closes the unit's port, so nothing ticks or reads while the form
+        /// goes away.
+        /// </summary>
+        private void Close_Threads_And_Timers()
+        {
+            CommunicationTimer.Stop();
+            Check_If_Port_Available_Timer.Stop();
+            Show_Accident_Timer.Stop();
+            if (PortConection.IsOpen)
+            {
+                PortConection.Close();
+            }
         }
 
         #endregion

@@ -329,6 +329,8 @@ namespace Serial_Communication
                         {
                             //message valid, can be proceesed.
                             Manuver_Report_Data Manuver_Report_Data = new Manuver_Report_Data();
+                            Manuver_Report_Data.Manuver_Type = MANUVER_REPORT.Manuver_Data.Manuver_Type;
+                            Manuver_Report_Data.Manuver_Level = MANUVER_REPORT.Manuver_Data.Manuver_Level;
                             Manuver_Report_Data.Manuver_Description = MANUVER_REPORT.Manuver_Data.Manuver_Description;
                             Manuver_Report_Data.Manuver_Sound_File_Path = MANUVER_REPORT.Manuver_Data.Manuver_Sound_File_Path;
 
