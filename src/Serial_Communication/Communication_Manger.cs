@@ -392,7 +392,7 @@ namespace Serial_Communication
             // Zero or a negative limit returns an empty list and leaves the queue as it is.
             if (0 < Max_Messages_To_Get)
             {
-                while (ListCount < IN_MESSAGES_LIST.Count)
+                while (IN_MESSAGES_LIST.Count > 0)
                 {
                     // Takes from the front so messages reach the caller in the order they came in;
                     // at most Max_Messages_To_Get are moved.
