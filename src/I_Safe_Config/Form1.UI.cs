@@ -79,6 +79,8 @@ namespace I_Safe_Config
 			Check_If_Port_Available_Timer.Tick += (Timer_Sender, Timer_Args) => { if (ComComboBox.Enabled && !System.Linq.Enumerable.SequenceEqual(System.IO.Ports.SerialPort.GetPortNames(), System.Linq.Enumerable.Cast<string>(ComComboBox.Items))) GetAvailableComPorts(); };
 			Check_If_Port_Available_Timer.Start();
 			Create_Events_Callbacks();
+			// The LEDs sit on the menu row; Mono stacks the menu over them unless they are raised.
+			Led_TX.BringToFront(); Led_RX.BringToFront();
 			Set_Application_Defaults();
 			Reset_Communication_Variabels();
 			// Called with null arguments to apply the starting check box states to the layout
