@@ -102,6 +102,7 @@ namespace I_Safe_Config
             if (OpenAFileDlg.ShowDialog() == DialogResult.OK)
             {
                 Version_Id_Combo_Box.Items.Clear();
+                Vesrion_Upgrade_Section_Name = "";
                 Vesrion_Upgrade_File_Name = OpenAFileDlg.FileName;
                 if (VERSION_UPGRADE != null)
                     VERSION_UPGRADE = null;
@@ -121,6 +122,8 @@ namespace I_Safe_Config
                         }
                     }
                 }
+                else
+                    MessageBox.Show("Have Error ,Invalid Version Upgrade File", "Super Safety Monitor Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -177,7 +180,7 @@ namespace I_Safe_Config
 
             OpenAFileDlg.Title = "Load Accelerometer Data file(Accident Or Record)";
             OpenAFileDlg.DefaultExt = "ACC";
-            OpenAFileDlg.Filter = "Accelerometer Data file(*.ACC)|*.acc";
+            OpenAFileDlg.Filter = "Accelerometer Data file(*.ACC)|*.acc;*.Acc";
             OpenAFileDlg.FileName = "*.acc";
             OpenAFileDlg.InitialDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
             if (OpenAFileDlg.ShowDialog() == DialogResult.OK)
