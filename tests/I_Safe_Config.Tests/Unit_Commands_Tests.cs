@@ -23,39 +23,16 @@ namespace I_Safe_Config.Tests
     /// a socat pair. Form1's load makes a Communication_Manger, hence the collection.
     /// </summary>
     [Collection("Communication_Manger")]
-    public class Unit_Commands_Tests : IDisposable
+    public class Unit_Commands_Tests : Unit_Window
     {
-        private Form1 Form;
-        private Pty_Pair Pair;
-        private Process Unit;
-
-        private object Call(string Name, params object[] Args)
-        {
-            return typeof(Form1).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(Method => (Method.Name == Name) && (Method.GetParameters().Length == Args.Length)).Invoke(Form, Args);
-        }
-
-        private T Field<T>(string Name)
-        {
-            return (T)typeof(Form1).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-        }
-
         /// <summary>
         /// Loads the form, starts the stand-in on the pair's unit end (no echo for the USB link)
         /// and clicks Connect with the link type and USB box set, then sends 703 as the tick does.
         /// </summary>
         private void Connect(int Link_Type, bool Usb)
         {
-            Form = new Form1();
-            Call("OnLoad", null, EventArgs.Empty);
-            Pair = new Pty_Pair();
-            string Exe = Path.Combine(Path.GetDirectoryName(typeof(Unit_Commands_Tests).Assembly.Location), "../../../../../stubs/Unit_Stand_In/bin/Debug/net48/Unit_Stand_In.exe");
-            ManualResetEvent Started = new ManualResetEvent(false);
-
-            Unit = new Process { StartInfo = new ProcessStartInfo("mono", "\"" + Path.GetFullPath(Exe) + "\" " + Pair.Unit_End + (Usb ? " --no-echo" : "")) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true } };
-            Unit.OutputDataReceived += (Sender, Line) => Started.Set();
-            Unit.Start();
-            Unit.BeginOutputReadLine();
-            Assert.True(Started.WaitOne(15000), "the stand-in did not start");
+            Load_Form();
+            Start_Unit(Usb ? "--no-echo" : "");
 
             Field<ComboBox>("Star_Link_Type_Combo").SelectedIndex = Link_Type;
             Field<CheckBox>("Connect_To_USB_CheckBox").Checked = Usb;
@@ -75,34 +52,6 @@ namespace I_Safe_Config.Tests
             bool Zaltazo_Protocol = Field<ComboBox>("Star_Link_Type_Combo").SelectedIndex == 0;
 
             Assert.True(Field<Enet3_Manager>("ENET3").Send_Command_To_Comm(Field<SerialPort>("PortConection"), Field<List<Command_To_Send_Object>>("Commands_List")[0].Command_Data, Zaltazo_Protocol));
-        }
-
-        /// <summary>
-        /// The receive part of each CommunicationTimer tick, until a handler gives a result to
-        /// show; null when none comes within the time.
-        /// </summary>
-        private Process_Message_Result Next_Result()
-        {
-            Enet3_Manager Enet3 = Field<Enet3_Manager>("ENET3");
-            DateTime Deadline = DateTime.Now.AddSeconds(10);
-
-            while (DateTime.Now < Deadline)
-            {
-                if (Enet3.Read_Data_From_Comm(Field<SerialPort>("PortConection")))
-                {
-                    Process_Message_Result Result = (Process_Message_Result)Call("Process_Recieved_Message", Enet3.Incoming_Data_Buffer);
-                    Enet3.Do_Init();
-                    if (Result.Message_Result != (byte)Process_Message_Result_Type.Nothing_To_Do)
-                    {
-                        return Result;
-                    }
-                }
-                else
-                {
-                    Thread.Sleep(5);
-                }
-            }
-            return null;
         }
 
         /// <summary>
@@ -285,31 +234,6 @@ namespace I_Safe_Config.Tests
             Assert.Equal("The unit is disconnected", Field<ToolStripStatusLabel>("Status_Label").Text);
             string Sent = Encoding.ASCII.GetString(Pair.Read_From_Unit_End(1000, 1000));
             Assert.Equal(4, (Sent.Length - Sent.Replace("35,702,", "").Length) / "35,702,".Length);
-        }
-
-        public void Dispose()
-        {
-            if (Unit != null)
-            {
-                if (!Unit.HasExited)
-                {
-                    Unit.Kill();
-                }
-                Unit.WaitForExit(5000);
-                Unit.Dispose();
-            }
-            if (Form != null)
-            {
-                if (Field<SerialPort>("PortConection").IsOpen)
-                {
-                    Field<SerialPort>("PortConection").Close();
-                }
-                Form.Dispose();
-            }
-            if (Pair != null)
-            {
-                Pair.Dispose();
-            }
         }
     }
 }

@@ -24,7 +24,7 @@ namespace I_Safe_Config.Tests
     /// Communication_Manger, hence the collection.
     /// </summary>
     [Collection("Communication_Manger")]
-    public class Unit_Data_Tests : IDisposable
+    public class Unit_Data_Tests : Unit_Window
     {
         // Two seconds in the '#' lines Save_Long_Data_Recieved writes.
         private static readonly string[] Recording =
@@ -40,20 +40,7 @@ namespace I_Safe_Config.Tests
             "[V1]\r\nBlocks=0003\r\nCRC=1A2B3C4D\r\nHardwareID=258\r\n0=00112233\r\n1=7B7D10\r\n2=FFEE\r\n" +
             "[V2]\r\nBlocks=0002\r\nCRC=00FF\r\nHardwareID=7\r\n0=AA\r\n1=BBCC\r\n";
 
-        private Form1 Form;
-        private Pty_Pair Pair;
-        private Process Unit;
         private List<string> Temp_Files = new List<string>();
-
-        private object Call(string Name, params object[] Args)
-        {
-            return typeof(Form1).GetMethod(Name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).Invoke(Form, Args);
-        }
-
-        private T Field<T>(string Name)
-        {
-            return (T)typeof(Form1).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-        }
 
         private void Set_Field(string Name, object Value)
         {
@@ -72,12 +59,6 @@ namespace I_Safe_Config.Tests
             return File_Path;
         }
 
-        private void Load_Form()
-        {
-            Form = new Form1();
-            Call("OnLoad", null, EventArgs.Empty);
-        }
-
         /// <summary>
         /// Loads the form, starts the stand-in (serial link: it echoes) on the pair's unit end and
         /// opens the form's port on the program end, as Connect does with the USB box unticked.
@@ -85,48 +66,12 @@ namespace I_Safe_Config.Tests
         private void Connect(string Unit_Arguments)
         {
             Load_Form();
-            Pair = new Pty_Pair();
-            string Exe = Path.Combine(Path.GetDirectoryName(typeof(Unit_Data_Tests).Assembly.Location), "../../../../../stubs/Unit_Stand_In/bin/Debug/net48/Unit_Stand_In.exe");
-            ManualResetEvent Started = new ManualResetEvent(false);
-
-            Unit = new Process { StartInfo = new ProcessStartInfo("mono", "\"" + Path.GetFullPath(Exe) + "\" " + Pair.Unit_End + " " + Unit_Arguments) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true } };
-            Unit.OutputDataReceived += (Sender, Line) => Started.Set();
-            Unit.Start();
-            Unit.BeginOutputReadLine();
-            Assert.True(Started.WaitOne(15000), "the stand-in did not start");
+            Start_Unit(Unit_Arguments);
 
             SerialPort Port = Field<SerialPort>("PortConection");
             Port.PortName = Pair.Program_End;
             Port.Open();
             Field<Enet3_Manager>("ENET3").Is_USB_Communication = false;
-        }
-
-        /// <summary>
-        /// What each CommunicationTimer tick does with the unit's next frame, until a handler
-        /// gives a result to show.
-        /// </summary>
-        private Process_Message_Result Next_Result()
-        {
-            Enet3_Manager Enet3 = Field<Enet3_Manager>("ENET3");
-            DateTime Deadline = DateTime.Now.AddSeconds(10);
-
-            while (DateTime.Now < Deadline)
-            {
-                if (Enet3.Read_Data_From_Comm(Field<SerialPort>("PortConection")))
-                {
-                    Process_Message_Result Result = (Process_Message_Result)Call("Process_Recieved_Message", Enet3.Incoming_Data_Buffer);
-                    Enet3.Do_Init();
-                    if (Result.Message_Result != (byte)Process_Message_Result_Type.Nothing_To_Do)
-                    {
-                        return Result;
-                    }
-                }
-                else
-                {
-                    Thread.Sleep(5);
-                }
-            }
-            return null;
         }
 
         /// <summary>
@@ -261,25 +206,9 @@ namespace I_Safe_Config.Tests
             Assert.Equal(new[] { "7", "9", "01/02/2025 08:00:06" }, Grid_Row("Safety_System_Too_Activated_Notifications_Grid"));
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            if (Unit != null)
-            {
-                if (!Unit.HasExited)
-                {
-                    Unit.Kill();
-                }
-                Unit.WaitForExit(5000);
-                Unit.Dispose();
-            }
-            if (Form != null)
-            {
-                Form.Dispose();
-            }
-            if (Pair != null)
-            {
-                Pair.Dispose();
-            }
+            base.Dispose();
             foreach (string File_Path in Temp_Files)
             {
                 File.Delete(File_Path);
