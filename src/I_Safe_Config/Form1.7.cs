@@ -554,12 +554,18 @@ namespace I_Safe_Config
                             // by the catch below. A byte below 0x08 wraps around.
                             tmpData = (byte)(Convert.ToByte(Data_List[i], 16) - 0x08);
 
-                            // The byte after a 0x1B escape is taken literally, less 0x20, so an
+                            // The byte after a 0x1B escape is frame data, less 0x20, so an
                             // escaped value is not read as a marker or a terminator.
                             if (Receipt_Special_Byte == true)
                             {
                                 Receipt_Special_Byte = false;
-                                tmpData -= 0x20;
+
+                                if (Receipt_Started == true)
+                                {
+                                    tmpDataList.Add((byte)(tmpData - 0x20));
+                                }
+
+                                continue;
                             }
 
                                 else if (tmpData == 0x1B)

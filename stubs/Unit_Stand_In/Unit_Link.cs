@@ -20,7 +20,7 @@ namespace Unit_Stand_In
         private bool Escape;
 
         /// <summary>
-        /// Echo every received byte back (serial link); false for the USB link.
+        /// Echo every byte back as it arrives (serial link); false for the USB link.
         /// </summary>
         public bool Echo;
         /// <summary>
@@ -51,6 +51,10 @@ namespace Unit_Stand_In
                 while (true)
                 {
                     int Count = Read_Stream.Read(Buffer, 0, Buffer.Length);
+                    if (Echo && Count > 0)
+                    {
+                        Send_Raw(Buffer, Count);
+                    }
                     for (int i = 0; i < Count; i++)
                     {
                         Incoming.Add(Buffer[i]);
@@ -68,14 +72,18 @@ namespace Unit_Stand_In
             }
         }
 
-        public void Send_Raw(byte[] Data)
+        public void Send_Raw(byte[] Data, int Count = -1)
         {
-            Write_Stream.Write(Data, 0, Data.Length);
-            Write_Stream.Flush();
+            // The reader thread's echo and the main loop's frames go out whole, one at a time.
+            lock (Write_Stream)
+            {
+                Write_Stream.Write(Data, 0, Count < 0 ? Data.Length : Count);
+                Write_Stream.Flush();
+            }
         }
 
         /// <summary>
-        /// Next received byte, echoed on a serial link; -1 when none came within the time.
+        /// Next received byte; -1 when none came within the time.
         /// </summary>
         public int Get_Byte(int Timeout_Ms)
         {
@@ -83,10 +91,6 @@ namespace Unit_Stand_In
             if (!Incoming.TryTake(out Data, Math.Max(Timeout_Ms, 0)))
             {
                 return -1;
-            }
-            if (Echo)
-            {
-                Send_Raw(new byte[] { Data });
             }
             return Data;
         }

@@ -197,13 +197,14 @@ namespace I_Safe_Config.Tests
         public void Events_Log_Line_Fills_Its_Row_With_Its_Own_Date()
         {
             Load_Form();
-            // Column 5: ",35,721,0,1,1,0709" between the 0x22 marks, each byte + 8 in hex.
-            string[] Columns = "1\t01/02/2025 08:00:06\tUNIT7\tx\t141\t84-38-38-2A-3B-3D-34-3F-3A-39-34-38-34-39-34-39-34-38-3F-38-41-2A".Split('\t');
+            // Column 5: binary ",35,721,1,1,1," 22 09 between the 0x22 marks, each byte + 8 in hex;
+            // the payload's 0x22 escaped as 1B 42.
+            string[] Columns = "1\t01/02/2025 08:00:06\tUNIT7\tx\t141\t84-38-38-2A-3B-3D-34-3F-3A-39-34-39-34-39-34-39-34-23-4A-11-2A".Split('\t');
 
             List<byte> Data = (List<byte>)Call("Get_Data_List_From_File_Data", Columns[5]);
 
             Assert.True((bool)Call("Process_Recieved_System_Too_Activated_Event_Notifications", Data, false, Columns[1]));
-            Assert.Equal(new[] { "7", "9", "01/02/2025 08:00:06" }, Grid_Row("Safety_System_Too_Activated_Notifications_Grid"));
+            Assert.Equal(new[] { "34", "9", "01/02/2025 08:00:06" }, Grid_Row("Safety_System_Too_Activated_Notifications_Grid"));
         }
 
         public override void Dispose()
