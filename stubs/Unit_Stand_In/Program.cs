@@ -229,7 +229,7 @@ namespace Unit_Stand_In
                 for (int Try = 0; Try < 3; Try++)
                 {
                     Link.Send_Message(Type, Recording.Second_Payload(i, Field_1, Field_2, Magnetometer), Last, i + 1);
-                    if (Last == 1 || Link.Wait_For_Ack(2000))
+                    if (Link.Wait_For_Ack(2000))
                     {
                         break;
                     }
