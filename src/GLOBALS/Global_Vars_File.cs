@@ -899,7 +899,8 @@ namespace GLOBALS
                     }
                     catch (Exception e)
                     {
-
+                        // The failed pair is dropped, so the next pair is read on its own.
+                        Text_From_Api = "";
                     }
                     // The step is always two characters, even when the pair failed to convert.
                     i = i + 2;

@@ -588,6 +588,9 @@ namespace I_Safe_Config
                 Send_Off_Road_Params_Button.Enabled = false;
                 Load_Off_Road_Params_Button.Enabled = false;
                 Reset_Old_Unit_Angles_Button.Enabled = false;
+                Open_Version_File_Button.Enabled = false;
+                Version_Id_Combo_Box.Enabled = false;
+                Start_Burn_Button.Enabled = false;
                 Progress_Status_Bar.Visible = false;
                 Progress_Status_Bar.Value = 0;
 

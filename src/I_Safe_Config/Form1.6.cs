@@ -260,9 +260,8 @@ namespace I_Safe_Config
                     // Show Again ScrollBar
                     Show_Or_Hide_Viewers_ScrollBars(true);
 
-                    // The writer and the scrollbars are only handled when data exists. On an empty
-                    // list, or on an exception, the file stays open and the scrollbars stay
-                    // hidden.
+                    // The scrollbars are only shown again when data exists; the writer is also
+                    // closed in finally, on an empty list or an exception.
                     if (Save_To_File)
                     {
                         TempSw.Close();
@@ -275,6 +274,13 @@ namespace I_Safe_Config
                 MessageBox.Show(" Have Error While Try To Save Accident Data To File + \t" +
                     Error_On_Save.Message,
                     "Super Safety Monitor Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (TempSw != null)
+                {
+                    TempSw.Close();
+                }
             }
 
         }

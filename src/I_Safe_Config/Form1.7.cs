@@ -421,6 +421,7 @@ namespace I_Safe_Config
 
             if (OpenAFileDlg.ShowDialog() == DialogResult.OK)
             {
+                StreamReader Events_File = null;
                 try
                 {
                     //First Clear All Current Events
@@ -432,9 +433,8 @@ namespace I_Safe_Config
 
                     int Succefull_Load_Cnt = 0;
 
-                    // The reader is never closed here, so the file handle stays open until the
-                    // reader is collected.
-                    StreamReader Events_File = new StreamReader(OpenAFileDlg.FileName);
+                    // Closed in finally, also when a line throws.
+                    Events_File = new StreamReader(OpenAFileDlg.FileName);
                     Events_File.BaseStream.Position = 0;
 
                     while (Events_File.EndOfStream == false)
@@ -510,6 +510,13 @@ namespace I_Safe_Config
                 catch (Exception)
                 {
                     MessageBox.Show(" Have Error In File Can't Load Events From Log File.", "Super Safety Monitor Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    if (Events_File != null)
+                    {
+                        Events_File.Close();
+                    }
                 }
             }
         }

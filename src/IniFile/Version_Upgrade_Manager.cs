@@ -384,22 +384,23 @@ namespace IniFile
                 StreamReader StreamReader;
                 StreamWriter StreamWriter;
 
-                FileStream fsInput = new FileStream(Original_File_Path, FileMode.Open, FileAccess.Read);
+                // Both files are closed by the using blocks, also when a bad file makes the read throw.
+                using (FileStream fsInput = new FileStream(Original_File_Path, FileMode.Open, FileAccess.Read))
+                using (StreamWriter = new StreamWriter(New_Decrypted_File_Path))
+                {
+                    /// decrypting a file...
+                    ICryptoTransform Crypt = iObject.CreateDecryptor();
+                    CryptStream = new CryptoStream(fsInput, Crypt, CryptoStreamMode.Read);
 
+                    StreamReader = new StreamReader(CryptStream);
 
-                /// decrypting a file...
-                ICryptoTransform Crypt = iObject.CreateDecryptor();
-                CryptStream = new CryptoStream(fsInput, Crypt, CryptoStreamMode.Read);
+                    StreamWriter.Write(StreamReader.ReadToEnd());
+                    StreamWriter.Flush();
+                    StreamWriter.Close();
 
-                StreamWriter = new StreamWriter(New_Decrypted_File_Path);
-                StreamReader = new StreamReader(CryptStream);
-
-                StreamWriter.Write(StreamReader.ReadToEnd());
-                StreamWriter.Flush();
-                StreamWriter.Close();
-
-                fsInput.Close();
-                CryptStream.Close();
+                    fsInput.Close();
+                    CryptStream.Close();
+                }
                 return New_Decrypted_File_Path;
             }
             catch (Exception)

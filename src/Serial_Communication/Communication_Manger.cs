@@ -32,9 +32,10 @@ namespace Serial_Communication
 
         /// <summary>
         /// Spin flag guarding IN_MESSAGES_LIST between the reading thread and the UI reader; 0 is
-        /// free, any other value is held.
+        /// free, any other value is held. Taken with Interlocked.CompareExchange, so only one side
+        /// can take it at a time.
         /// </summary>
-        public static byte Lock_Flag;
+        public static int Lock_Flag;
 
         //--------------------------------------
         //interface members
@@ -159,6 +160,8 @@ namespace Serial_Communication
         public static void Reset_Communication()
         {
             In_Buffer.Clear();               
+            // A frame cut off by a stop is not continued by the next session's bytes.
+            Recieve_Data_Status = 0;
         }
 
         /// <summary>
@@ -175,26 +178,34 @@ namespace Serial_Communication
                     {
                         if (TimeOut_Timer == 0)
                         {
-                            if (Serial_Port.IsOpen == true)
+                            // Stop_Communication_Manger can close the port on another thread at any point
+                            // of this pass; a read that then throws ends the pass, not the thread.
+                            try
                             {
-                                if (Serial_Port.BytesToRead != 0)
+                                if (Serial_Port.IsOpen == true)
                                 {
-                                    // Checked again because Stop_Communication_Manger can run on
-                                    // another thread between the outer checks.
-                                    if ((Status == 1) && (Serial_Port.IsOpen == true))
+                                    if (Serial_Port.BytesToRead != 0)
                                     {
-                                        while (Serial_Port.BytesToRead != 0 && (Status == 1))
+                                        // Checked again because Stop_Communication_Manger can run on
+                                        // another thread between the outer checks.
+                                        if ((Status == 1) && (Serial_Port.IsOpen == true))
                                         {
-                                            Process_Recieved_Byte((byte)Serial_Port.ReadByte());
-                                            // ReadByte would throw on a closed port, so the loop
-                                            // leaves as soon as the port is closed.
-                                            if (Serial_Port.IsOpen == false)
+                                            while (Serial_Port.BytesToRead != 0 && (Status == 1))
                                             {
-                                                break;
+                                                Process_Recieved_Byte((byte)Serial_Port.ReadByte());
+                                                // ReadByte would throw on a closed port, so the loop
+                                                // leaves as soon as the port is closed.
+                                                if (Serial_Port.IsOpen == false)
+                                                {
+                                                    break;
+                                                }
                                             }
                                         }
                                     }
                                 }
+                            }
+                            catch (Exception)
+                            {
                             }
 
                             // Blocks the next read pass until On_Time_Event has counted this back
@@ -255,7 +266,7 @@ namespace Serial_Communication
                         if (New_Accelerometer_Data != null)
                         {
                             //message valid, can be proceesed.
-                            while (Lock_Flag != 0) //check
+                            while (System.Threading.Interlocked.CompareExchange(ref Lock_Flag, 1, 0) != 0) //check
                             {
                                 // Waits for the reader to release the queue. Sleep(0) gives up the
                                 // rest of the time slice without a fixed delay.
@@ -304,7 +315,7 @@ namespace Serial_Communication
                             GPS_Data.Latitude = GPS.GPS_Parse_Data.Latitude;
                             GPS_Data.Longitude = GPS.GPS_Parse_Data.Longitude;
 
-                            while (Lock_Flag != 0) //check
+                            while (System.Threading.Interlocked.CompareExchange(ref Lock_Flag, 1, 0) != 0) //check
                             {
                                 System.Threading.Thread.Sleep(0);
                             }
@@ -334,7 +345,7 @@ namespace Serial_Communication
                             Manuver_Report_Data.Manuver_Description = MANUVER_REPORT.Manuver_Data.Manuver_Description;
                             Manuver_Report_Data.Manuver_Sound_File_Path = MANUVER_REPORT.Manuver_Data.Manuver_Sound_File_Path;
 
-                            while (Lock_Flag != 0) //check
+                            while (System.Threading.Interlocked.CompareExchange(ref Lock_Flag, 1, 0) != 0) //check
                             {
                                 System.Threading.Thread.Sleep(0);
                             }
@@ -375,9 +386,9 @@ namespace Serial_Communication
         //Interface
         public static List<Base_Object> Get_Incoming_Messages_List(int Max_Messages_To_Get)
         {
-            if (Lock_Flag != 0) //syncronization
+            if (System.Threading.Interlocked.CompareExchange(ref Lock_Flag, 1, 0) != 0) //syncronization
             {
-                while (Lock_Flag != 0) //check
+                while (System.Threading.Interlocked.CompareExchange(ref Lock_Flag, 1, 0) != 0) //check
                 {
                     System.Threading.Thread.Sleep(0);
                 }

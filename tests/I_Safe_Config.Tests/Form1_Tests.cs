@@ -88,6 +88,10 @@ namespace I_Safe_Config.Tests
             Get<NumericUpDown>(Form, "Off_Road_Total_Sum_Level_1_Numeric").Value = 100000;
 
             Assert.Equal("+/- 0.545", Get<Label>(Form, "Manuver_Second_Level_G_Label").Text);
+            // Buzzer notifications off, with off road active, turn off the off-road buzzer only.
+            Get<CheckBox>(Form, "Off_Road_Active_Check_Box").Checked = true;
+            Get<CheckBox>(Form, "Buzzer_Notification_Active_CheckBox").Checked = false;
+            Assert.Equal(new[] { 0, 5 }, new[] { Get<ComboBox>(Form, "Off_Road_Turn_On_Buzzer_ComboBox").SelectedIndex, Get<ComboBox>(Form, "Off_Road_Turn_On_Led_ComboBox").SelectedIndex });
             new IniFile.APPLICATION_SETTINGS().Save_Application_Settings(Get<ALL_PARAMETERS_STRUCT>(Form, "All_Settings_Var"), File_Path);
 
             Form1 Second = Open_Window();

@@ -99,6 +99,10 @@ namespace I_Safe_Config.Tests
             {
                 File.Delete(File_Path);
             }
+
+            // A non-hex pair between two records loses only itself.
+            Assert.True(Params.Update_Settings_From_File_Data(Globals + "ZZ" + Changed_Parameters().Off_Road_Settings.Get_Parameters_As_Text_String()));
+            Assert.Equal(123456789u, Params.Off_Road_Settings.Total_Sum_XYZ_Third_Level);
         }
 
         [Fact]
