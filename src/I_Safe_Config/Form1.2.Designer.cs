@@ -13,7 +13,6 @@ namespace I_Safe_Config
         {
             if ((Safety_Maneuvers_Events_Grid.RowCount > 0) || (Safety_Accident_Notifications_Grid.RowCount > 0) || (Safety_Drive_Status_Changed_Notifications_Grid.RowCount > 0) || (Safety_System_Too_Activated_Notifications_Grid.RowCount > 0) || (Safety_Wrong_Installation_Angle_Notifications_Grid.RowCount > 0))
             {
-                StreamWriter History_File_Writer = null;
                 try
                 {
                     SaveFileDlg.Title = "Create Parameters Data Report Log file";
@@ -22,7 +21,7 @@ namespace I_Safe_Config
                     SaveFileDlg.Filter = "Parameters Data Report Log file(*.Csv)|*.Csv";
                     if (SaveFileDlg.ShowDialog() == DialogResult.OK)
                     {
-                        History_File_Writer = new StreamWriter(SaveFileDlg.FileName);
+                        StreamWriter History_File_Writer = new StreamWriter(SaveFileDlg.FileName);
                         History_File_Writer.AutoFlush = true;
                         History_File_Writer.BaseStream.Position = 0;
                         if (Safety_Maneuvers_Events_Grid.RowCount > 0)
@@ -84,13 +83,6 @@ namespace I_Safe_Config
                 {
 
                     MessageBox.Show("Have Error Can't Save Safety Events History.", "Super Safety Monitor Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-                finally
-                {
-                    if (History_File_Writer != null)
-                    {
-                        History_File_Writer.Close();
-                    }
                 }
 
             }

@@ -260,8 +260,9 @@ namespace I_Safe_Config
                     // Show Again ScrollBar
                     Show_Or_Hide_Viewers_ScrollBars(true);
 
-                    // The scrollbars are only shown again when data exists; the writer is also
-                    // closed in finally, on an empty list or an exception.
+                    // The writer and the scrollbars are only handled when data exists. On an empty
+                    // list, or on an exception, the file stays open and the scrollbars stay
+                    // hidden.
                     if (Save_To_File)
                     {
                         TempSw.Close();
@@ -274,13 +275,6 @@ namespace I_Safe_Config
                 MessageBox.Show(" Have Error While Try To Save Accident Data To File + \t" +
                     Error_On_Save.Message,
                     "Super Safety Monitor Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            finally
-            {
-                if (TempSw != null)
-                {
-                    TempSw.Close();
-                }
             }
 
         }
