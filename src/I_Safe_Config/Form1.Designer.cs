@@ -898,11 +898,11 @@ namespace I_Safe_Config
             // label13
             // 
             label13.AutoSize = true;
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
-            InitializeComponentPart6();
+            Initialize_Global_Settings_Page();
+            Initialize_Maneuver_And_Accident_Pages();
+            Initialize_Off_Road_Page_And_Components();
+            Initialize_Safety_Events_Page();
+            Initialize_Viewer_Page_And_Form();
         }
     }
 }

@@ -13,7 +13,7 @@ namespace I_Safe_Config
         /// <summary>
         /// Runs last: it resumes layout and ends initialization of the form's controls.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void Initialize_Viewer_Page_And_Form()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
 

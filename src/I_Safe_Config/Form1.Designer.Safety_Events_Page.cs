@@ -12,7 +12,7 @@ namespace I_Safe_Config
         /// <summary>
         /// Event group boxes stack 128 pixels apart: 60, 186, 314, 442, 570.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void Initialize_Safety_Events_Page()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Form1));
             this.View_Accidents_Events_CheckBox.Anchor = AnchorStyles.Top;

@@ -11,7 +11,7 @@ namespace I_Safe_Config
         /// group boxes and buttons beside and below it. Labels sit at X 12, values at X 298 and
         /// units at X 480, 35 pixels a row, as in groupBox8.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void Initialize_Global_Settings_Page()
         {
             Font Group_Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold);
             Font Unit_Font = new Font("Palatino Linotype", 12f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 0);
@@ -419,7 +419,7 @@ namespace I_Safe_Config
         /// on the left and the parameters panel on the right. Tree node index + 1 is the maneuver
         /// type or the accident set ID, so the nodes keep the order of the settings arrays.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void Initialize_Maneuver_And_Accident_Pages()
         {
             Font Group_Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold);
             Font Title_Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold);
@@ -1123,10 +1123,10 @@ namespace I_Safe_Config
         }
 
         /// <summary>
-        /// The off road page, the page of the safety events grids and the components the earlier
-        /// parts leave unset. Check_If_Port_Available_Timer gets only its interval here.
+        /// The off road page, the page of the safety events grids and the components the other
+        /// Initialize_ methods leave unset. Check_If_Port_Available_Timer gets only its interval here.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void Initialize_Off_Road_Page_And_Components()
         {
             Font Group_Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold);
             Font View_Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1394,8 +1394,8 @@ namespace I_Safe_Config
             this.Send_Off_Road_Params_Button.Text = "Send Off Road Settings";
             this.Send_Off_Road_Params_Button.Click += new EventHandler(this.Send_Only_Off_Road_Settings_Button_Click);
             // 
-            // Maneuver_Events_Page: Part5 sets up its buttons, group boxes and two view check
-            // boxes; the other three view check boxes follow at the same height
+            // Maneuver_Events_Page: Initialize_Safety_Events_Page sets up its buttons, group boxes and
+            // two view check boxes; the other three view check boxes follow at the same height
             // 
             this.Maneuver_Events_Page.BackColor = SystemColors.InactiveCaptionText;
             this.Maneuver_Events_Page.BorderStyle = BorderStyle.Fixed3D;
