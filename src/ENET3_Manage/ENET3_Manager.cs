@@ -93,7 +93,7 @@ namespace ENET3_Manage
 								// frame until the next '<' or Do_Init.
 								if (Result == 2) // Full Message Recieved need to stop
 								{
-									Module1.App_Rx_Counter = 5;
+									Module1.l_RX_Led_Activity_Timer = 5;
 									return true;
 								}
 								else if (Result == 3)
@@ -106,7 +106,7 @@ namespace ENET3_Manage
 								Result = Process_Recieved_Byte(Byte_From_Comm);
 								if (Result == 2) /* Full Message Recieved need to stop */
 								{
-									Module1.App_Rx_Counter = 5;
+									Module1.l_RX_Led_Activity_Timer = 5;
 									return true;
 								}
 								else if (Result == 3)
@@ -278,7 +278,7 @@ namespace ENET3_Manage
 
 				byte[] Data_To_Send_Array = Byte_Data_List.ToArray();
 				Port_Connection.Write(Data_To_Send_Array, 0, Data_To_Send_Array.Length);
-				Module1.App_Tx_Counter = 5;
+				Module1.l_TX_Led_Activity_Timer = 5;
 				// On a serial link every transmitted byte is expected back as an echo, escape
 				// bytes included, so the whole array length is counted.
 				Max_Time_To_Wait_For_Echoo_Timeout_Timer = 1000;
@@ -388,7 +388,7 @@ namespace ENET3_Manage
 			try
 			{
 				Port_Connection.Write(Data_Array, 0, Data_Array.Length);
-				Module1.App_Tx_Counter = 5;
+				Module1.l_TX_Led_Activity_Timer = 5;
 				Max_Time_To_Wait_For_Echoo_Timeout_Timer = 1000;
 
 				if (Is_USB_Communication == false)// USB does not generate eco
@@ -420,7 +420,7 @@ namespace ENET3_Manage
 			try
 			{
 				Port_Connection.Write(ACK == true ? ACK_Data_Array : NCK_Data_Array, 0, (ACK == true ? ACK_Data_Array.Length : NCK_Data_Array.Length));
-				Module1.App_Tx_Counter = 5;
+				Module1.l_TX_Led_Activity_Timer = 5;
 				Max_Time_To_Wait_For_Echoo_Timeout_Timer = 1000;
 				if (Is_USB_Communication == false)// USB does not generate eco
 				{

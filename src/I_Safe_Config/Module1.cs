@@ -11,26 +11,11 @@ using Data_Types;
 static class Module1
 {
     /// <summary>
-    /// Ticks left to show the RX and TX LEDs on; Process_Leds counts them down.
+    /// Ticks left to show the RX and TX LEDs on: Enet3_Manager sets them on each message received
+    /// or sent, Process_Leds counts them down.
     /// </summary>
     public static byte l_RX_Led_Activity_Timer;
     public static byte l_TX_Led_Activity_Timer;
-
-    /// <summary>
-    /// Set by Enet3_Manager on each message received or sent: the LED timers under the names
-    /// the communication code uses.
-    /// </summary>
-    public static byte App_Rx_Counter
-    {
-        get { return l_RX_Led_Activity_Timer; }
-        set { l_RX_Led_Activity_Timer = value; }
-    }
-
-    public static byte App_Tx_Counter
-    {
-        get { return l_TX_Led_Activity_Timer; }
-        set { l_TX_Led_Activity_Timer = value; }
-    }
 
     #region "INI File Functions Section"
     /// <summary>
@@ -198,7 +183,7 @@ static class Module1
     /// "1#Sample_Time#X#Y#Z", or "2#Sample_Time#X#Y#Z#mX#mY#mZ" when the sample holds magnetometer
     /// values: the lines On_Open_Accelerometer_Data_File_Button_Click reads back.
     /// </summary>
-    public static string Get_Accelerometer_Data_Line(Accelerometer_Data Data)
+    public static string Get_Accelerometer_Log_Data(Accelerometer_Data Data)
     {
         if (Data.Have_Also_Magnometer_value)
         {
@@ -208,22 +193,12 @@ static class Module1
         return string.Join("#", "1", Data.Sample_Time, Data.X, Data.Y, Data.Z);
     }
 
-    public static string Get_Accelerometer_Log_Data(Accelerometer_Data Data)
-    {
-        return Get_Accelerometer_Data_Line(Data);
-    }
-
     /// <summary>
     /// "3#Speed#Year#Month#Day#Hour#Minute#Second#Heading#Latitude#Longitude".
     /// </summary>
-    public static string Get_GPS_Data_Line(GPS_Data Data)
-    {
-        return string.Join("#", "3", Data.Speed, Data.Year, Data.Month, Data.Day, Data.Hour, Data.Minute, Data.Second, Data.Heading, Data.Latitude, Data.Longitude);
-    }
-
     public static string Get_GPS_Log_Data(GPS_Data Data)
     {
-        return Get_GPS_Data_Line(Data);
+        return string.Join("#", "3", Data.Speed, Data.Year, Data.Month, Data.Day, Data.Hour, Data.Minute, Data.Second, Data.Heading, Data.Latitude, Data.Longitude);
     }
 
     /// <summary>

@@ -65,9 +65,9 @@ namespace I_Safe_Config.Tests
         {
             List<Base_Object> Messages = Feed_Viewer_Stream();
 
-            Assert.Equal("1#25#300#-2#-32768", Module1.Get_Accelerometer_Data_Line((Accelerometer_Data)Messages[0]));
-            Assert.Equal("2#25#1#2#3#-1#32767#4660", Module1.Get_Accelerometer_Data_Line((Accelerometer_Data)Messages[1]));
-            Assert.Equal("3#80#2016#03#9#14#05#07#270#32.250000#-34.500000", Module1.Get_GPS_Data_Line((GPS_Data)Messages[2]));
+            Assert.Equal("1#25#300#-2#-32768", Module1.Get_Accelerometer_Log_Data((Accelerometer_Data)Messages[0]));
+            Assert.Equal("2#25#1#2#3#-1#32767#4660", Module1.Get_Accelerometer_Log_Data((Accelerometer_Data)Messages[1]));
+            Assert.Equal("3#80#2016#03#9#14#05#07#270#32.250000#-34.500000", Module1.Get_GPS_Log_Data((GPS_Data)Messages[2]));
             Assert.Equal("4#2#3#BREAKING IN HIGH LEVEL#C:\\WAVES\\BREAKING_HIGH.wav#", Module1.Get_Maneuver_Report_Log_Data((Manuver_Report_Data)Messages[3]));
         }
     }
