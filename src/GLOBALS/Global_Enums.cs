@@ -25,8 +25,7 @@ namespace GLOBALS
     /// <summary>
     /// Command_Type of each Command_To_Send_Object that Message_Builder_Class makes. The reads are
     /// 2 global, 3 accident, 4 off-road or maneuver, 5 all; the writes are 13 global, 15 maneuver,
-    /// accident or all, 16 off-road. The builder gives the clear commands 8 and 9 no name of their
-    /// own, so two write names carry them and every number reaches the 154 ack branch.
+    /// accident or all, 16 off-road.
     /// </summary>
     enum COMMAND_TYPE
     {
@@ -38,8 +37,8 @@ namespace GLOBALS
         COMMAND_ALL_SETTING_PARAMETERS = 5,
         COMMAND_MEMORY_DATA = 6,
         COMMAND_DEVICE_ANGLE_GET = 7,
-        COMMAND_SET_RESET_ALL_MANEUVERS = 8,
-        COMMAND_SET_ALL_SETTING_PARAMETERS_SESSION_4 = 9,
+        COMMAND_CLEAR_ACCIDENT_DATA = 8,
+        COMMAND_CLEAR_INSTALLATION_ANGLE = 9,
         COMMAND_DEVICE_RESET = 10,
         COMMAND_VERSION_UPGRADE = 11,
         COMMAND_SET_READ_ALL_DEFAULT = 12,
@@ -57,14 +56,14 @@ namespace GLOBALS
     /// <summary>
     /// Maneuver types whose defaults differ; tree index + 1 is the maneuver type.
     /// </summary>
-    enum MANEUVER_RESULT_CODES
+    enum MANEUVER_TYPE
     {
-        START_CALIBRATION = 1,
-        NORMAL_CRASH = 2,
-        NORMAL_CRUSH_HBAR = 3,
-        QUICK_BREAK = 4,
-        RIGHT_TURN = 15,
-        WIDE_TURN = 16
+        ACCELERATE = 1,
+        BRAKING = 2,
+        LEFT_TURN = 3,
+        RIGHT_TURN = 4,
+        TRAFFIC_CIRCLE = 15,
+        LANE_CHANGE = 16
     }
 
     enum ACCIDENT_BITMASK
@@ -92,29 +91,20 @@ namespace GLOBALS
         OFF_ROAD_TIME_METHOD = 1
     }
 
+    /// <summary>
+    /// App_Working_Mode_CombBox indexes: 0 CONFIGURATION, 1 VIEWER.
+    /// </summary>
     enum eAPPLICATION_WORKING_MODE
     {
-        SET_APP_IN_CALIBRATION_MODE = 0
+        CONFIGURATION_MODE = 0
     }
 
     /// <summary>
     /// Star_Link_Type_Combo indexes: 0 ZALTAZO, 1 GENERIC.
     /// </summary>
-    enum eSTAR_LINK_TYPE
-    {
-        TRIP_SAVER_ONLY_MODE = 0
-    }
-
     enum STAR_LINK_TYPE
     {
-        BAUD_RATE_38400 = 0
-    }
-
-    enum VIEWER_MODE_OBJECT_TYPE
-    {
-        ACCELEROMTER_DATA = 1,
-        GPS_DATA = 2,
-        MANUVER_REPORT_DATA = 3
+        ZALTAZO = 0
     }
 
     enum PLAY_FILE_ACTION

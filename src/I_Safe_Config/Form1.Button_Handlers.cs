@@ -265,7 +265,7 @@ namespace I_Safe_Config
         {
             try
             {
-                if (App_Working_Mode_CombBox.SelectedIndex == 0)
+                if (App_Working_Mode_CombBox.SelectedIndex == (int)GLOBALS.eAPPLICATION_WORKING_MODE.CONFIGURATION_MODE)
                 {
                     if (!PortConection.IsOpen)                         // If Port Are not Open Open Com port
                         PortConection.Open();
@@ -290,7 +290,7 @@ namespace I_Safe_Config
 
         private void On_Disconnect_Button_Click(object sender, EventArgs e)
         {
-            if (App_Working_Mode_CombBox.SelectedIndex == 0)
+            if (App_Working_Mode_CombBox.SelectedIndex == (int)GLOBALS.eAPPLICATION_WORKING_MODE.CONFIGURATION_MODE)
                 Do_Disconnect_Operations();
             else
                 // In Viewer Mode
@@ -491,7 +491,7 @@ namespace I_Safe_Config
         }
         private void CommunicationTimer_Tick(object sender, EventArgs e)
         {
-            if (App_Working_Mode_CombBox.SelectedIndex == 0)
+            if (App_Working_Mode_CombBox.SelectedIndex == (int)GLOBALS.eAPPLICATION_WORKING_MODE.CONFIGURATION_MODE)
                 Process_Communication_With_Configuration_Application();
             else
                 Process_Communication_With_Viewer_Application();

@@ -883,7 +883,7 @@ namespace I_Safe_Config
             // index keeps only the viewer page and hides the device controls. Both paths clear the
             // plots and stop the accident timer.
             TabControl.TabPages.Clear();
-            if (App_Working_Mode_CombBox.SelectedIndex == 0)
+            if (App_Working_Mode_CombBox.SelectedIndex == (int)GLOBALS.eAPPLICATION_WORKING_MODE.CONFIGURATION_MODE)
             {
                 TabControl.TabPages.Add(Global_Settings_Page);
                 TabControl.TabPages.Add(Maneuver_Settings_Page);

@@ -16,8 +16,8 @@ namespace I_Safe_Config
 
             // Both the original and the 2014 notification layouts are accepted. The baud-rate flag
             // tells the parser which framing to expect.
-            if (Message_parser.Check_If_Message_Is_Match(GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.BAUD_RATE_38400) ||
-                Message_parser.Check_If_Message_Is_Match(GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION_2014, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.BAUD_RATE_38400))
+            if (Message_parser.Check_If_Message_Is_Match(GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.ZALTAZO) ||
+                Message_parser.Check_If_Message_Is_Match(GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION_2014, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.ZALTAZO))
             {
                 if (Event_Recieved_In_Communication_Process == true)
                 {
@@ -29,7 +29,7 @@ namespace I_Safe_Config
                     Send_Command_Total_Retries = 0;
                 }
 
-                if (Message_parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.BAUD_RATE_38400) == true)
+                if (Message_parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.ZALTAZO) == true)
                 {
                     // A parse failure yields null from the extractor, and null is ignored by the
                     // add step, so a bad second is simply skipped.
@@ -228,7 +228,7 @@ namespace I_Safe_Config
 
                         if (Save_To_File)
                         {
-                            TempSw.WriteLine(Module1.Get_GPS_Data_Line(Current_GPS_Data));
+                            TempSw.WriteLine(Module1.Get_GPS_Log_Data(Current_GPS_Data));
                         }
 
                         for (j = 0; j < Recieved_Long_Data_Data_List[i].Accelerometer_Data_List.Count; j++)
@@ -247,7 +247,7 @@ namespace I_Safe_Config
                             Set_Accelerometer_Values_On_GUI(Current_Accelerometer_Data, (int)GLOBALS.PLAY_FILE_TYPE.LONG_MANUVER);
                             if (Save_To_File)
                             {
-                                TempSw.WriteLine(Module1.Get_Accelerometer_Data_Line(Current_Accelerometer_Data));
+                                TempSw.WriteLine(Module1.Get_Accelerometer_Log_Data(Current_Accelerometer_Data));
                             }
                         }
                     }
@@ -439,13 +439,13 @@ namespace I_Safe_Config
                         byte Type = ((Data_Types.Base_Object)Viewer_Mode_Object_Data_List[Temp_Position]).Object_Get_Type();
                         switch (Type)
                         {
-                            case (byte)GLOBALS.VIEWER_MODE_OBJECT_TYPE.ACCELEROMTER_DATA:
+                            case (byte)GLOBALS.Object_Type.Accelerometer_Data_Type:
                                 Set_Accelerometer_Values_On_GUI((Data_Types.Accelerometer_Data)Viewer_Mode_Object_Data_List[Play_Data_Position], (int)GLOBALS.PLAY_FILE_TYPE.RECORDED_DATA_FILE);
                                 break;
-                            case (byte)GLOBALS.VIEWER_MODE_OBJECT_TYPE.GPS_DATA:
+                            case (byte)GLOBALS.Object_Type.GPS_Data_Type:
                                 Set_GPS_Values_On_GUI((Data_Types.GPS_Data)Viewer_Mode_Object_Data_List[Play_Data_Position], (int)GLOBALS.PLAY_FILE_TYPE.RECORDED_DATA_FILE);
                                 break;
-                            case (byte)GLOBALS.VIEWER_MODE_OBJECT_TYPE.MANUVER_REPORT_DATA:
+                            case (byte)GLOBALS.Object_Type.Maneuver_Report_Data_Type:
                                 Set_Maneuver_Report_Values_On_GUI((Data_Types.Manuver_Report_Data)Viewer_Mode_Object_Data_List[Play_Data_Position], (int)GLOBALS.PLAY_FILE_TYPE.RECORDED_DATA_FILE);
                                 break;
                         }

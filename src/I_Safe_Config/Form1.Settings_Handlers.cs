@@ -511,7 +511,7 @@ namespace I_Safe_Config
                 try
                 {                   
                     //Man_Index Must be set by 1 offset
-                    byte Man_Index = (byte)(Maneuvers_Types_Tree_View.SelectedNode.Index + ((int)(MANEUVER_RESULT_CODES.START_CALIBRATION)));
+                    byte Man_Index = (byte)(Maneuvers_Types_Tree_View.SelectedNode.Index + ((int)(MANEUVER_TYPE.ACCELERATE)));
                     
                     //Update the GUI for the smaller maneuvers here
                     for (int i = 1/*Start From first index since value 0 is reserve by XML xmlns*/;
@@ -575,12 +575,12 @@ namespace I_Safe_Config
                             // other code hides them.
                             switch (Man_Index)
                             {
-                                case ((int)MANEUVER_RESULT_CODES.START_CALIBRATION):
-                                case ((int)MANEUVER_RESULT_CODES.NORMAL_CRASH):
-                                case ((int)MANEUVER_RESULT_CODES.NORMAL_CRUSH_HBAR):
-                                case ((int)MANEUVER_RESULT_CODES.QUICK_BREAK):
-                                case ((int)MANEUVER_RESULT_CODES.RIGHT_TURN):
-                                case ((int)MANEUVER_RESULT_CODES.WIDE_TURN):
+                                case ((int)MANEUVER_TYPE.ACCELERATE):
+                                case ((int)MANEUVER_TYPE.BRAKING):
+                                case ((int)MANEUVER_TYPE.LEFT_TURN):
+                                case ((int)MANEUVER_TYPE.RIGHT_TURN):
+                                case ((int)MANEUVER_TYPE.TRAFFIC_CIRCLE):
+                                case ((int)MANEUVER_TYPE.LANE_CHANGE):
                                     {
                                         Show_Manuvers_Levels_ComboBoxes();
                                         
@@ -725,10 +725,10 @@ namespace I_Safe_Config
             INIT_FIRST_TIME = true;     
       
             //Set the star link type
-            Star_Link_Type_Combo.SelectedIndex = ((int)eSTAR_LINK_TYPE.TRIP_SAVER_ONLY_MODE);
+            Star_Link_Type_Combo.SelectedIndex = ((int)STAR_LINK_TYPE.ZALTAZO);
 
             //Set the application working mode
-            App_Working_Mode_CombBox.SelectedIndex = ((int)eAPPLICATION_WORKING_MODE.SET_APP_IN_CALIBRATION_MODE);         
+            App_Working_Mode_CombBox.SelectedIndex = ((int)eAPPLICATION_WORKING_MODE.CONFIGURATION_MODE);         
             
             //Set default node after file is loaded 
             Maneuvers_Types_Tree_View.SelectedNode = Maneuvers_Types_Tree_View.Nodes[0];
@@ -815,9 +815,9 @@ namespace I_Safe_Config
             //Update new values for the different situations
             switch (CURRENT_SELECTED_NODE)
             {
-                case ((int)MANEUVER_RESULT_CODES.START_CALIBRATION):
+                case ((int)MANEUVER_TYPE.ACCELERATE):
                     {
-                        // Only the calibration entry gets a non-zero time to report (3500); every
+                        // Only Accelerate gets a non-zero time to report (3500); every
                         // other maneuver keeps 0 from above.
                         Manuver_Params_Time_To_Report_Numeric.Value = DEFAULT_TIME_TO_REPORT;
                         Manuver_First_Level_G_Numeric_Up_Down.Value = JUST_FOR_DEFAULTS;
@@ -826,7 +826,7 @@ namespace I_Safe_Config
 
                         break;
                     }
-                case ((int)MANEUVER_RESULT_CODES.NORMAL_CRASH):
+                case ((int)MANEUVER_TYPE.BRAKING):
                     {
                         Manuver_First_Level_G_Numeric_Up_Down.Value = G_VALUE_6;
                         Manuver_Second_Level_G_Numeric_Up_Down.Value = G_VALUE_22;
@@ -834,7 +834,7 @@ namespace I_Safe_Config
 
                         break;
                     }
-                case ((int)MANEUVER_RESULT_CODES.NORMAL_CRUSH_HBAR):
+                case ((int)MANEUVER_TYPE.LEFT_TURN):
                     {
                         Manuver_First_Level_G_Numeric_Up_Down.Value = JUST_FOR_DEFAULTS;
                         Manuver_Second_Level_G_Numeric_Up_Down.Value = G_VALUE_27;
@@ -842,7 +842,7 @@ namespace I_Safe_Config
 
                         break;
                     }
-                case ((int)MANEUVER_RESULT_CODES.QUICK_BREAK):
+                case ((int)MANEUVER_TYPE.RIGHT_TURN):
                     {
                         Manuver_First_Level_G_Numeric_Up_Down.Value = JUST_FOR_DEFAULTS;
                         Manuver_Second_Level_G_Numeric_Up_Down.Value = G_VALUE_27;
@@ -850,7 +850,7 @@ namespace I_Safe_Config
 
                         break;
                     }
-                case ((int)MANEUVER_RESULT_CODES.RIGHT_TURN):
+                case ((int)MANEUVER_TYPE.TRAFFIC_CIRCLE):
                     {
                         Manuver_First_Level_G_Numeric_Up_Down.Value = JUST_FOR_DEFAULTS;
                         Manuver_Second_Level_G_Numeric_Up_Down.Value = G_VALUE_22;
@@ -858,8 +858,8 @@ namespace I_Safe_Config
 
                         break;
                     }
-                // The wide turn is the only case that changes the percent, from 10 to 20.
-                case ((int)MANEUVER_RESULT_CODES.WIDE_TURN):
+                // Lane change is the only case that changes the percent, from 10 to 20.
+                case ((int)MANEUVER_TYPE.LANE_CHANGE):
                     {
                         Manuver_First_Level_G_Numeric_Up_Down.Value = G_VALUE_6;
                         Manuver_Second_Level_G_Numeric_Up_Down.Value = G_VALUE_11;

@@ -231,10 +231,10 @@ namespace I_Safe_Config
                     else if (Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_SET_ALL_SETTING_PARAMETERS_SESSION_1 ||
                              Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_SET_ALL_SETTING_PARAMETERS_SESSION_2 ||
                              Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_SET_ALL_SETTING_PARAMETERS_SESSION_3 ||
-                             Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_SET_ALL_SETTING_PARAMETERS_SESSION_4 ||
+                             Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_CLEAR_INSTALLATION_ANGLE ||
                              Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_SET_ALL_SETTING_PARAMETERS ||
                              Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_SET_READ_ALL_DEFAULT ||
-                             Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_SET_RESET_ALL_MANEUVERS ||
+                             Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_CLEAR_ACCIDENT_DATA ||
                              Commands_List[Commands_List_Position].Command_Type == (byte)COMMAND_TYPE.COMMAND_DEVICE_RESET
                            )
                     {
