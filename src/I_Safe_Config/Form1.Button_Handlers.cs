@@ -416,13 +416,11 @@ namespace I_Safe_Config
                 if ((Vesrion_Upgrade_Section_Name != null) && (Vesrion_Upgrade_Section_Name != ""))
                 {
                     Reset_Communication_Variabels();
-                    byte Link_Type = (byte)(Star_Link_Type_Combo.SelectedIndex == 0 ? 1 : 0);
                     // Send Command To Device
-                    if (ENET3.Send_Command_To_Comm(PortConection, Message_Builder.Prepare_Get_Start_Version_Upgrade_Command(Send_Data_Binary_CheckBox.Checked, 35).Command_Data, Link_Type != 0))
+                    if (ENET3.Send_Command_To_Comm(PortConection, Message_Builder.Prepare_Get_Start_Version_Upgrade_Command(Send_Data_Binary_CheckBox.Checked, 35).Command_Data, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.ZALTAZO))
                     {
-                        ENET3_Manage.Enet3_Manager Enet3 = ENET3;
-                        Enet3.Do_Init();
-                        Enet3.Process_Version_Upgrade_Protocol = true;
+                        ENET3.Do_Init();
+                        ENET3.Process_Version_Upgrade_Protocol = true;
                         Send_Version_Upgrade_Command = true;
                     }
                 }
@@ -518,8 +516,7 @@ namespace I_Safe_Config
                     {
                         if (Send_Command_Total_Retries <= 3)
                         {
-                            byte Link_Type = (byte)(Star_Link_Type_Combo.SelectedIndex == 0 ? 1 : 0);
-                            ENET3.Send_Command_To_Comm(PortConection, Commands_List[Commands_List_Position].Command_Data, Link_Type != 0);
+                            ENET3.Send_Command_To_Comm(PortConection, Commands_List[Commands_List_Position].Command_Data, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.ZALTAZO);
                             Send_Command_Timeout_Timer = 300;
                             Send_Command_Total_Retries++;
                         }
@@ -544,9 +541,8 @@ namespace I_Safe_Config
                             if (Result.Message_Result == 2)
                                 ENET3.Send_ACK_Or_NCK(PortConection, true); 
                             {
-                                int Position = Commands_List_Position + 1;
-                                Commands_List_Position = Position;
-                                if (Position >= Commands_List.Count)
+                                Commands_List_Position++;
+                                if (Commands_List_Position >= Commands_List.Count)
                                 {
                                     Reset_Communication_Variabels();
                                     Set_Button_States(false);
@@ -556,7 +552,7 @@ namespace I_Safe_Config
                                 else
                                 {
                                     int Percents = (Commands_List_Position * 100) / Commands_List.Count;
-                                    Status_Label.Text = Convert.ToInt32(Percents) + " % ";
+                                    Status_Label.Text = Percents + " % ";
                                     Progress_Status_Bar.Value = Percents;
                                     Send_Command_Timeout_Timer = 0;
                                     Send_Command_Total_Retries = 0;

@@ -472,14 +472,14 @@ namespace I_Safe_Config
             label93.Enabled = true;
             label94.Enabled = true;
             label51.Enabled = true;
-            // The minutes fields depend on the calculation logic: index 0 disables them, index 1
-            // enables them, and any other index leaves them as they were.
-            if (Off_Road_Calculate_Logic_ComboBox.SelectedIndex == 0)
+            // The minutes fields depend on the calculation logic: the sum method disables them, the
+            // time method enables them, and any other index leaves them as they were.
+            if (Off_Road_Calculate_Logic_ComboBox.SelectedIndex == (int)GLOBALS.OFF_ROAD_CACULATE_METHOD.OFF_ROAD_SUM_METHOD)
             {
                 Off_Road_Total_Minutes_In_Second_Level_Numeric_Up_Down.Enabled = false;
                 Off_Road_Total_Minutes_In_Third_Level_Numeric_Up_Down.Enabled = false;
             }
-            else if (Off_Road_Calculate_Logic_ComboBox.SelectedIndex == 1)
+            else if (Off_Road_Calculate_Logic_ComboBox.SelectedIndex == (int)GLOBALS.OFF_ROAD_CACULATE_METHOD.OFF_ROAD_TIME_METHOD)
             {
                 Off_Road_Total_Minutes_In_Second_Level_Numeric_Up_Down.Enabled = true;
                 Off_Road_Total_Minutes_In_Third_Level_Numeric_Up_Down.Enabled = true;

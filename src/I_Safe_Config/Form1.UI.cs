@@ -195,9 +195,9 @@ namespace I_Safe_Config
 		#region "Summery Speeds Logic List Tab Section"
 		private void On_Star_Link_Type_Combo_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
-			// Index 0 is the speeds file type. It hides the summary speed settings and shows the
-			// events log menu item, and any other index does the opposite.
-			if (Star_Link_Type_Combo.SelectedIndex == 0)
+			// ZALTAZO hides the summary speed settings and shows the events log menu item, and the
+			// other link type does the opposite.
+			if (Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO)
 			{
 				//For Speeds
 				Summery_Speeds_GroupBox.Visible = false;
@@ -234,7 +234,7 @@ namespace I_Safe_Config
 
 		/// <summary>
 		/// Writes every device command built from the current settings as one line each in a text
-		/// file. The same combo box index 0 chooses the speed variant of the commands.
+		/// file. The ZALTAZO link type chooses the ZALTAZO wrapping of the commands.
 		/// </summary>
 		private void On_Create_Commands_File_Button_Click(System.Object sender, System.EventArgs e)
 		{
@@ -246,8 +246,7 @@ namespace I_Safe_Config
 				SaveFileDlg.Filter = "Commands file(*.Txt)|*.Txt";
 				if (SaveFileDlg.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
 				{
-					byte Is_Speed_File = Convert.ToByte(Star_Link_Type_Combo.SelectedIndex == 0 ? 1 : 0);
-					System.Collections.Generic.List<string> All_Commmnds_Send_To_Device_List = Message_Builder.Create_All_Serevr_Commands(All_Settings_Var, Is_Speed_File == 1 ? true : false);
+					System.Collections.Generic.List<string> All_Commmnds_Send_To_Device_List = Message_Builder.Create_All_Serevr_Commands(All_Settings_Var, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO);
 					System.IO.StreamWriter Drive_Events_Log = new System.IO.StreamWriter(SaveFileDlg.FileName);
 					Drive_Events_Log.AutoFlush = true;
 					// Writing starts at the beginning of the file. The writer replaces an existing
