@@ -1,23 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using GLOBALS;
-using System.IO;
-using System.Net.Sockets;
-using ENET3_Manage;
 using INCOMING_MESSAGE_PARSER;
-using System.Diagnostics;
-using Data_Types;
-using System.Linq.Expressions;
-using System.Windows.Forms.DataVisualization.Charting;
-using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
-using IniFile;
-
-
-
 
 namespace I_Safe_Config
 {
@@ -35,7 +20,7 @@ namespace I_Safe_Config
                 ushort Recieved_Offset = this.ENET3.Incoming_Data_Buffer[1];
                 // Byte 1 is the high byte, so bytes 0x12 and 0x34 give offset 0x1234 (4660).
                 Recieved_Offset <<= 8;
-                Recieved_Offset = (ushort)((ushort)((ushort)this.ENET3.Incoming_Data_Buffer[2] | (ushort)Recieved_Offset));
+                Recieved_Offset = (ushort)(this.ENET3.Incoming_Data_Buffer[2] | Recieved_Offset);
 
                 // Reset is done before any branch so each reply starts from a fresh receive state.
                 ENET3.Do_Init();
@@ -97,30 +82,25 @@ namespace I_Safe_Config
 
             // Selecting the first star link combo entry means the star link framing is used for
             // matching and parsing.
-            byte Inedex_Use_Star_Link = (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0);
-
-
-            if (Message_Parser.Check_If_Message_Is_Match(711, Data_List, Inedex_Use_Star_Link != 0))
+            if (Message_Parser.Check_If_Message_Is_Match(711, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
 
                 this.ENET3.Send_ACK_Or_NCK(this.PortConection, true);
 
-                byte Inedex_Use_Star_Link_1 = (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0);
-
                 // At least 4 bytes are needed: software major and minor, then hardware major and
                 // minor.
-                if (Message_Parser.Try_To_Parse_Message(Data_List, Inedex_Use_Star_Link_1 != 0) && Message_Parser.Binary_Result_List.Count >= 4)
+                if (Message_Parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO) && Message_Parser.Binary_Result_List.Count >= 4)
                 {
 
-                    byte Version_SW_Date_1 = Message_Parser.Binary_Result_List[0];
-                    byte Version_SW_Date_2 = Message_Parser.Binary_Result_List[1];
+                    byte Version_SW_Major = Message_Parser.Binary_Result_List[0];
+                    byte Version_SW_Minor = Message_Parser.Binary_Result_List[1];
                     // Major and minor bytes 3 and 5 give "3.05". The minor part is always padded
                     // to two digits.
-                    Version_SW = Version_SW_Date_1.ToString() + "." + Version_SW_Date_2.ToString("00");
+                    Version_SW = Version_SW_Major.ToString() + "." + Version_SW_Minor.ToString("00");
 
-                    byte Version_HW_Date_1 = Message_Parser.Binary_Result_List[2];
-                    byte Version_HW_Date_2 = Message_Parser.Binary_Result_List[3];
-                    Version_HW = Version_HW_Date_1.ToString() + "." + Version_HW_Date_2.ToString("00");
+                    byte Version_HW_Major = Message_Parser.Binary_Result_List[2];
+                    byte Version_HW_Minor = Message_Parser.Binary_Result_List[3];
+                    Version_HW = Version_HW_Major.ToString() + "." + Version_HW_Minor.ToString("00");
 
 
 
@@ -191,8 +171,6 @@ namespace I_Safe_Config
         {
             // Sends the reply to the command at Commands_List_Position to that command's handler.
             // Only when no command is pending are unsolicited event messages tried.
-            byte Inedex_Use_Star_Link;
-            byte Inedex_Use_Star_Link_1;
 
             Process_Message_Result Return_Result = new Process_Message_Result();
 
@@ -241,16 +219,14 @@ namespace I_Safe_Config
 
                         // All set, reset and default commands only wait for a special ACK or NCK
                         // and carry no data back.
-                        Inedex_Use_Star_Link = (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0);
 
-                        if (this.ENET3.Is_Special_Ack_Recieved(Inedex_Use_Star_Link != 0))
+                        if (this.ENET3.Is_Special_Ack_Recieved(Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
                         {
                             return new Process_Message_Result((byte)Process_Message_Result_Type.Have_Ack_Message_To_Print, Commands_List[Commands_List_Position].Message_To_Show_On_Succssesfully_Transaction_Finish, MessageBoxIcon.Information);
 
                         }
-                        Inedex_Use_Star_Link_1 = (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0);
 
-                        if (this.ENET3.Is_Special_Nck_Recieved(Inedex_Use_Star_Link_1 != 0))
+                        if (this.ENET3.Is_Special_Nck_Recieved(Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
                         {
                             return new Process_Message_Result((byte)Process_Message_Result_Type.Have_Nck_Message_To_Print, Commands_List[Commands_List_Position].Message_To_Show_On_Error_Transaction_Finish, MessageBoxIcon.Error);
                         }
@@ -347,35 +323,31 @@ namespace I_Safe_Config
         private Process_Message_Result Process_Recieved_Device_Angle(List<byte> Data_List)
         {
             Message_Parser_Class Message_Parser = new Message_Parser_Class();
-            byte Inedex_Use_Star_Link;
             String Angle_Information;
-            Int16 Operrator_Rotation_Angle;
-            Int16 Device_Mounting_Angle;
-            Int16 Report_Production_Time;
-
-            Inedex_Use_Star_Link = (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0);
+            Int16 Angle_On_X;
+            Int16 Angle_On_Y;
+            Int16 Angle_On_Z;
 
             // Read cursor shared by the calls below, moved forward 2 bytes by each call.
-            int Fix = 0;
-            if (Message_Parser.Check_If_Message_Is_Match(712, Data_List, Inedex_Use_Star_Link != 0))
+            int Data_Pointer = 0;
+            if (Message_Parser.Check_If_Message_Is_Match(712, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
                 //Send Ack 
 
                 this.ENET3.Send_ACK_Or_NCK(this.PortConection, true);
 
                 //Recieved  Message Contain Binary Information
-                var Inedex_Use_Star_Link_0 = (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0);
 
-                if (Message_Parser.Try_To_Parse_Message(Data_List, Inedex_Use_Star_Link_0 != 0))
+                if (Message_Parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
                 {
                     // Six bytes are needed for the three 2-byte angles.
                     if (Message_Parser.Binary_Result_List.Count >= 6)
                     {
                         //Initialize Values From List that we recieved
-                        Operrator_Rotation_Angle = (Int16)Get_Value_From_List( Message_Parser.Binary_Result_List, ref Fix, 2);
-                        Device_Mounting_Angle = (Int16)Get_Value_From_List( Message_Parser.Binary_Result_List, ref Fix, 2);
-                        Report_Production_Time = (Int16)Get_Value_From_List( Message_Parser.Binary_Result_List, ref Fix,2);
-                        Angle_Information = String.Format("Succssesfully Finish To Load Device Angle , \n\n Angle On X --> {0}° \n\n Angle On Y --> {1}° \n\n Angle On Z --> {2}° \n\n", Operrator_Rotation_Angle, Device_Mounting_Angle, Report_Production_Time);
+                        Angle_On_X = (Int16)Get_Value_From_List( Message_Parser.Binary_Result_List, ref Data_Pointer, 2);
+                        Angle_On_Y = (Int16)Get_Value_From_List( Message_Parser.Binary_Result_List, ref Data_Pointer, 2);
+                        Angle_On_Z = (Int16)Get_Value_From_List( Message_Parser.Binary_Result_List, ref Data_Pointer,2);
+                        Angle_Information = String.Format("Succssesfully Finish To Load Device Angle , \n\n Angle On X --> {0}° \n\n Angle On Y --> {1}° \n\n Angle On Z --> {2}° \n\n", Angle_On_X, Angle_On_Y, Angle_On_Z);
                         return new Process_Message_Result((byte)Process_Message_Result_Type.Have_Message_To_Print, Angle_Information, MessageBoxIcon.Information);
                     }
                 }
@@ -395,24 +367,19 @@ namespace I_Safe_Config
 
             //Variabels
             Boolean Process_Return_Bool;
-            Boolean Result = true;
             Message_Parser_Class Message_Parser = new Message_Parser_Class();
 
             //Recieved  All Setting Parameters  Message 
-            Byte Inedex_Use_Star_Link;
-            Inedex_Use_Star_Link = (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0);
 
-            if (Message_Parser.Check_If_Message_Is_Match(710, Data_List, Inedex_Use_Star_Link != 0))
+            if (Message_Parser.Check_If_Message_Is_Match(710, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
 
                 //Recieved Message - Send ACK 
                 this.ENET3.Send_ACK_Or_NCK(this.PortConection, true);
 
                 //Recieved  Message Contain Binary Information
-                Byte Inedex_Use_Star_Link_0;
-                Inedex_Use_Star_Link_0 = (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0);
 
-                if (Message_Parser.Try_To_Parse_Message(Data_List, Inedex_Use_Star_Link_0 != 0))
+                if (Message_Parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
                 {
 
                     // The GUI is refreshed even when the update fails, so it always shows what was
@@ -433,7 +400,7 @@ namespace I_Safe_Config
                     this.Refresh();
 
                     // Compares against true: a failed update shows the command's error text.
-                    if (Process_Return_Bool == Result)
+                    if (Process_Return_Bool == true)
                     {
 
 
@@ -466,8 +433,8 @@ namespace I_Safe_Config
 
             // Accident data comes as a series of 713 or 714 messages, one per second of recording,
             // and each message is ACKed.
-            if (Message_Parser.Check_If_Message_Is_Match(713, Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0) ||
-                 Message_Parser.Check_If_Message_Is_Match(714, Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0))
+            if (Message_Parser.Check_If_Message_Is_Match(713, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO) ||
+                 Message_Parser.Check_If_Message_Is_Match(714, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
 
                 //Recieved Message - Send ACK 
@@ -479,9 +446,8 @@ namespace I_Safe_Config
 
 
                 //Recieved  Message Contain Binary Information
-                var Inedex_Use_Star_Link_0 = (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0);
 
-                if (Message_Parser.Try_To_Parse_Message(Data_List, Inedex_Use_Star_Link_0 != 0))
+                if (Message_Parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
                 {
                     Try_To_Add_Accident_Or_Long_Maneuver_1_Second_Data_Into_Long_Data_List(Get_One_Second_Accident_or_Long_Maneuver_Data(Message_Parser.Binary_Result_List, Message_Parser.Current_Message_Type));
 
@@ -495,11 +461,9 @@ namespace I_Safe_Config
                     {
                         if (Recieved_Long_Data_Data_List.Count > 0)
                         {
-                            var Last = Recieved_Long_Data_Data_List[0].Total_Seconds_Length;
-
                             // For example, a 20-second recording needs exactly 20 entries before
                             // it is saved. Otherwise an error is shown.
-                            if (Recieved_Long_Data_Data_List.Count == Last)
+                            if (Recieved_Long_Data_Data_List.Count == Recieved_Long_Data_Data_List[0].Total_Seconds_Length)
                             {
                                 Save_Long_Data_Recieved(Message_Parser.Current_Message_Type, true, AccidentFileName, true);
 
@@ -532,8 +496,8 @@ namespace I_Safe_Config
             Message_Parser_Class Message_Parser = new Message_Parser_Class();
 
 
-            if (Message_Parser.Check_If_Message_Is_Match(715, Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0) ||
-                 Message_Parser.Check_If_Message_Is_Match(716, Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0))
+            if (Message_Parser.Check_If_Message_Is_Match(715, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO) ||
+                 Message_Parser.Check_If_Message_Is_Match(716, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
 
                 if (Event_Recieved_In_Communication_Process == true)
@@ -541,16 +505,17 @@ namespace I_Safe_Config
                     ENET3.Send_ACK_Or_NCK(this.PortConection, true);
                 }
 
-                // Ten bytes: type (1), level (1), speed (2) and three signed 2-byte values.
-                if (Message_Parser.Try_To_Parse_Message(Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0) && Message_Parser.Binary_Result_List.Count >= (10))
+                // Ten bytes: type (1), level (1), time in ms (2) and the strongest X, Y and Z (2 each,
+                // signed).
+                if (Message_Parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO) && Message_Parser.Binary_Result_List.Count >= (10))
                 {
 
-                    var Calc_Manauver_Type = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
-                    var manuver_Level = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
-                    var Calc_Value_5 = (UInt16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                    var Calc_Value_4 = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                    var Calc_Value_3 = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                    var Calc_Value_2 = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                    var Maneuver_Type = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
+                    var Maneuver_Level = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
+                    var Time_Msec = (UInt16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                    var X_Strongest = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                    var Y_Strongest = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                    var Z_Strongest = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
 
                     var GPS_Data = "NULL";
 
@@ -563,9 +528,9 @@ namespace I_Safe_Config
 
                     //This Is Maneuver 
 
-                    if (Calc_Manauver_Type >= (byte)Safety_Maneuver_Factor_Types.Drive_Factor_Factor && Calc_Manauver_Type <= (byte)Safety_Maneuver_Factor_Types.Running_Red_Light_Factor)
+                    if (Maneuver_Type >= (byte)Safety_Maneuver_Factor_Types.Drive_Factor_Factor && Maneuver_Type <= (byte)Safety_Maneuver_Factor_Types.Running_Red_Light_Factor)
                     {
-                        if (manuver_Level >= (byte)Manuver_Levels.Unknown_Level && manuver_Level <= (byte)Manuver_Levels.Hard_Manuver)
+                        if (Maneuver_Level >= (byte)Manuver_Levels.Unknown_Level && Maneuver_Level <= (byte)Manuver_Levels.Hard_Manuver)
                         {
 
                             // New rows go at the top so the newest event appears first.
@@ -573,51 +538,47 @@ namespace I_Safe_Config
 
                             DataGridViewRow First_Row = this.Safety_Maneuvers_Events_Grid.Rows[0];
 
-                            First_Row.Cells[0].Value = Calc_Manauver_Type.ToString();
-                            First_Row.Cells[1].Value = Get_Manuver_Type_Description(Calc_Manauver_Type);
-                            First_Row.Cells[2].Value = Get_Manuver_Level_Description(manuver_Level);
+                            First_Row.Cells[0].Value = Maneuver_Type.ToString();
+                            First_Row.Cells[1].Value = Get_Manuver_Type_Description(Maneuver_Type);
+                            First_Row.Cells[2].Value = Get_Manuver_Level_Description(Maneuver_Level);
 
-                            var Speed = Calc_Value_5;
-                            First_Row.Cells[3].Value = Speed.ToString();
+                            First_Row.Cells[3].Value = Time_Msec.ToString();
 
-                            String Angle;
+                            String X_Strongest_Text;
                             // The value 99 is shown as "NULL" for this and the next two fields.
-                            if (Calc_Value_4 == 99)
+                            if (X_Strongest == 99)
                             {
-                                Angle = "NULL";
+                                X_Strongest_Text = "NULL";
 
                             }
                             else
                             {
-                                var Angle_Int16 = Calc_Value_4;
-                                Angle = Angle_Int16.ToString();
+                                X_Strongest_Text = X_Strongest.ToString();
                             }
-                            First_Row.Cells[4].Value = Angle;
+                            First_Row.Cells[4].Value = X_Strongest_Text;
 
 
-                            String Drive_Direction;
-                            if (Calc_Value_3 == 99)
+                            String Y_Strongest_Text;
+                            if (Y_Strongest == 99)
                             {
-                                Drive_Direction = "NULL";
+                                Y_Strongest_Text = "NULL";
                             }
                             else
                             {
-                                var Drive_Direction_Int16 = Calc_Value_3;
-                                Drive_Direction = Drive_Direction_Int16.ToString();
+                                Y_Strongest_Text = Y_Strongest.ToString();
                             }
-                            First_Row.Cells[5].Value = Drive_Direction;
+                            First_Row.Cells[5].Value = Y_Strongest_Text;
 
-                            String Angle_On_Acceleration;
-                            if (Calc_Value_2 == 99)
+                            String Z_Strongest_Text;
+                            if (Z_Strongest == 99)
                             {
-                                Angle_On_Acceleration = "NULL";
+                                Z_Strongest_Text = "NULL";
                             }
                             else
                             {
-                                var Angle_On_Acceleration_Int16 = Calc_Value_2;
-                                Angle_On_Acceleration = Angle_On_Acceleration_Int16.ToString();
+                                Z_Strongest_Text = Z_Strongest.ToString();
                             }
-                            First_Row.Cells[6].Value = Angle_On_Acceleration;
+                            First_Row.Cells[6].Value = Z_Strongest_Text;
 
 
                             //Case When Load Data TO POP UP Window Inside The GUI
@@ -650,7 +611,7 @@ namespace I_Safe_Config
         }
 
         /// <summary>
-        /// Handles accident notification 719. Its 9 bytes are type (1), speed, direction and angle
+        /// Handles accident notification 719. Its 9 bytes are type (1), the strongest X, Y and Z
         /// (2 each), impact direction (1) and ignition (1).
         /// </summary>
         private Boolean Process_Recieved_Safety_Accident_Notifications_Events(List<byte> Data_List, Boolean Event_Recieved_In_Communication_Process, string Event_Original_Date_And_Time = null)
@@ -661,7 +622,7 @@ namespace I_Safe_Config
             int Index = 0;
 
 
-            if (Message_Parser.Check_If_Message_Is_Match(719, Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0))
+            if (Message_Parser.Check_If_Message_Is_Match(719, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
 
                 if (Event_Recieved_In_Communication_Process == true)
@@ -669,15 +630,15 @@ namespace I_Safe_Config
                     ENET3.Send_ACK_Or_NCK(this.PortConection, true);
                 }
 
-                if (Message_Parser.Try_To_Parse_Message(Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0) && Message_Parser.Binary_Result_List.Count >= 9)
+                if (Message_Parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO) && Message_Parser.Binary_Result_List.Count >= 9)
                 {
 
                     try
                     {
                         var Accident_Type = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
-                        var Speed = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                        var Drive_Direction = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                        var Angle_Before_Accident = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var X_Strongest = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Y_Strongest = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Z_Strongest = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
                         var Impact_Direction = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
                         var Ignition_Status = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
 
@@ -688,14 +649,11 @@ namespace I_Safe_Config
 
                         First_Row.Cells[0].Value = Get_Accident_Type_Description(Accident_Type);
 
-                        var Speed_String = Speed;
-                        First_Row.Cells[1].Value = Speed_String.ToString();
+                        First_Row.Cells[1].Value = X_Strongest.ToString();
 
-                        var Drive_Direction_String = Drive_Direction;
-                        First_Row.Cells[2].Value = Drive_Direction_String.ToString();
+                        First_Row.Cells[2].Value = Y_Strongest.ToString();
 
-                        var Angle_Before_Accident_String = Angle_Before_Accident;
-                        First_Row.Cells[3].Value = Angle_Before_Accident_String.ToString();
+                        First_Row.Cells[3].Value = Z_Strongest.ToString();
 
                         First_Row.Cells[4].Value = Get_Accident_Direction_Description(Impact_Direction);
 
@@ -743,8 +701,8 @@ namespace I_Safe_Config
         }
 
         /// <summary>
-        /// Handles drive status change 720: a status byte followed by three unsigned 16-bit angles,
-        /// 7 bytes in all.
+        /// Handles drive status change 720: a status byte followed by three unsigned 16-bit totals
+        /// (aggressive, dangerous, all levels), 7 bytes in all.
         /// </summary>
         private Boolean Process_Recieved_Safety_Drive_Status_Changed_Event_Notifications(List<byte> Data_List, Boolean Event_Recieved_In_Communication_Process, string Event_Original_Date_And_Time = null)
         {
@@ -754,7 +712,7 @@ namespace I_Safe_Config
 
 
 
-            if (Message_Parser.Check_If_Message_Is_Match(720, Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0))
+            if (Message_Parser.Check_If_Message_Is_Match(720, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
 
                 if (Event_Recieved_In_Communication_Process == true)
@@ -762,16 +720,16 @@ namespace I_Safe_Config
                     ENET3.Send_ACK_Or_NCK(this.PortConection, true);
                 }
 
-                if (Message_Parser.Try_To_Parse_Message(Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0) && Message_Parser.Binary_Result_List.Count >= 7)
+                if (Message_Parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO) && Message_Parser.Binary_Result_List.Count >= 7)
                 {
 
 
                     try
                     {
                         var New_Drive_Status = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
-                        var New_Angle_X = (UInt16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                        var New_Angle_Y = (UInt16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                        var New_Angle_Z = (UInt16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Total_Aggressive = (UInt16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Total_Dangerous = (UInt16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Total_All_Levels = (UInt16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
 
                         this.Safety_Drive_Status_Changed_Notifications_Grid.Rows.Insert(0, 1);
 
@@ -779,14 +737,11 @@ namespace I_Safe_Config
 
                         First_Row.Cells[0].Value = Get_New_Drive_Status_Description(New_Drive_Status);
 
-                        var New_Angle_X_String = New_Angle_X;
-                        First_Row.Cells[1].Value = New_Angle_X_String.ToString();
+                        First_Row.Cells[1].Value = Total_Aggressive.ToString();
 
-                        var New_Angle_Y_String = New_Angle_Y;
-                        First_Row.Cells[2].Value = New_Angle_Y_String.ToString();
+                        First_Row.Cells[2].Value = Total_Dangerous.ToString();
 
-                        var New_Angle_Z_String = New_Angle_Z;
-                        First_Row.Cells[3].Value = New_Angle_Z_String.ToString();
+                        First_Row.Cells[3].Value = Total_All_Levels.ToString();
 
                         //Case When Load Data TO POP UP Window Inside The GUI
                         if (Event_Original_Date_And_Time != null && Event_Original_Date_And_Time != "")
@@ -818,15 +773,15 @@ namespace I_Safe_Config
         }
 
         /// <summary>
-        /// Handles message 721: two one-byte counts, for speed maneuvers and acceleration
-        /// maneuvers.
+        /// Handles message 721: two one-byte counts, the events that occurred and the minutes they
+        /// took.
         /// </summary>
         private Boolean Process_Recieved_System_Too_Activated_Event_Notifications(List<byte> Data_List, Boolean Event_Recieved_In_Communication_Process, string Event_Original_Date_And_Time = null)
         {
             //Variabels
             int Index = 0;
             Message_Parser_Class Message_Parser = new Message_Parser_Class();
-            if (Message_Parser.Check_If_Message_Is_Match(721, Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0))
+            if (Message_Parser.Check_If_Message_Is_Match(721, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
 
                 if (Event_Recieved_In_Communication_Process == true)
@@ -834,25 +789,23 @@ namespace I_Safe_Config
                     ENET3.Send_ACK_Or_NCK(this.PortConection, true);
                 }
 
-                if (Message_Parser.Try_To_Parse_Message(Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0) && Message_Parser.Binary_Result_List.Count >= 2)
+                if (Message_Parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO) && Message_Parser.Binary_Result_List.Count >= 2)
                 {
 
 
                     try
                     {
-                        var Current_Number_Of_Speed_Maneuvers = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
-                        var Current_Number_Of_Acceleration_Maneuvers = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
+                        var Total_Events = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
+                        var Total_Time_Minutes = (byte)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 1);
 
                         this.Safety_System_Too_Activated_Notifications_Grid.Rows.Insert(0, 1);
 
 
                         DataGridViewRow First_Row = this.Safety_System_Too_Activated_Notifications_Grid.Rows[0];
 
-                        var Current_Number_Of_Speed_Maneuvers_String = Current_Number_Of_Speed_Maneuvers;
-                        First_Row.Cells[0].Value = Current_Number_Of_Speed_Maneuvers_String.ToString();
+                        First_Row.Cells[0].Value = Total_Events.ToString();
 
-                        var Current_Number_Of_Acceleration_Maneuvers_String = Current_Number_Of_Acceleration_Maneuvers;
-                        First_Row.Cells[1].Value = Current_Number_Of_Acceleration_Maneuvers_String.ToString();
+                        First_Row.Cells[1].Value = Total_Time_Minutes.ToString();
 
                         //Case When Load Data TO POP UP Window Inside The GUI
                         if (Event_Original_Date_And_Time != null && Event_Original_Date_And_Time != "")
@@ -895,7 +848,7 @@ namespace I_Safe_Config
             Message_Parser_Class Message_Parser = new Message_Parser_Class();
 
 
-            if (Message_Parser.Check_If_Message_Is_Match(722, Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0))
+            if (Message_Parser.Check_If_Message_Is_Match(722, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
 
                 if (Event_Recieved_In_Communication_Process == true)
@@ -903,18 +856,18 @@ namespace I_Safe_Config
                     ENET3.Send_ACK_Or_NCK(this.PortConection, true);
                 }
 
-                if (Message_Parser.Try_To_Parse_Message(Data_List, (byte)((this.Star_Link_Type_Combo.SelectedIndex == 0) ? 1 : 0) != 0) && Message_Parser.Binary_Result_List.Count >= 12)
+                if (Message_Parser.Try_To_Parse_Message(Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO) && Message_Parser.Binary_Result_List.Count >= 12)
                 {
 
 
                     try
                     {
-                        var Calc_Value_6 = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                        var Calc_Value_5 = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                        var Calc_Value_4 = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                        var Calc_Value_3 = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                        var Calc_Value_2 = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
-                        var Calc_Value_1 = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var First_Value = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Second_Value = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Third_Value = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Fourth_Value = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Fifth_Value = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
+                        var Average_Value = (Int16)Get_Value_From_List(Message_Parser.Binary_Result_List, ref Index, 2);
 
 
 
@@ -923,12 +876,12 @@ namespace I_Safe_Config
 
                         DataGridViewRow First_Row = this.Safety_Wrong_Installation_Angle_Notifications_Grid.Rows[0];
 
-                        First_Row.Cells[0].Value = Calc_Value_6.ToString();
-                        First_Row.Cells[1].Value = Calc_Value_5.ToString();
-                        First_Row.Cells[2].Value = Calc_Value_4.ToString();
-                        First_Row.Cells[3].Value = Calc_Value_3.ToString();
-                        First_Row.Cells[4].Value = Calc_Value_2.ToString();
-                        First_Row.Cells[5].Value = Calc_Value_1.ToString();
+                        First_Row.Cells[0].Value = First_Value.ToString();
+                        First_Row.Cells[1].Value = Second_Value.ToString();
+                        First_Row.Cells[2].Value = Third_Value.ToString();
+                        First_Row.Cells[3].Value = Fourth_Value.ToString();
+                        First_Row.Cells[4].Value = Fifth_Value.ToString();
+                        First_Row.Cells[5].Value = Average_Value.ToString();
 
                         //Case When Load Data TO POP UP Window Inside The GUI
                         if (Event_Original_Date_And_Time != null && Event_Original_Date_And_Time != "")

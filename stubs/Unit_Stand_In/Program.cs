@@ -12,13 +12,13 @@
 // The link type (ZALTAZO 2C F2 / GENERIC 30 03) and binary or text mode are taken from each
 // request and used for its reply and for later events. Events are asked for on standard input,
 // one a line, fields in decimal:
-//   715 TYPE LEVEL VALUE A B C                    maneuver (VALUE UInt16, A B C Int16)
-//   716 TYPE LEVEL VALUE A B C COUNT [SPEED YEAR MONTH DAY HOUR MINUTE SECOND HEADING LAT LONG]...
+//   715 TYPE LEVEL MSEC X Y Z                     maneuver (MSEC UInt16, strongest X Y Z Int16)
+//   716 TYPE LEVEL MSEC X Y Z COUNT [SPEED YEAR MONTH DAY HOUR MINUTE SECOND HEADING LAT LONG]...
 //   717 TYPE LEVEL [FILE]    long maneuver with magnetometer, seconds from FILE or --acc
 //   718 TYPE LEVEL [FILE]    long maneuver (2014), no magnetometer
-//   719 TYPE SPEED DIRECTION ANGLE IMPACT IGNITION accident (SPEED DIRECTION ANGLE Int16)
-//   720 STATUS X Y Z                              drive status (X Y Z UInt16)
-//   721 SPEED_COUNT ACCELERATION_COUNT            system too activated
+//   719 TYPE X Y Z IMPACT IGNITION                accident (strongest X Y Z Int16)
+//   720 STATUS AGGRESSIVE DANGEROUS ALL           drive status (three UInt16 totals)
+//   721 EVENTS MINUTES                            system too activated
 //   722 A B C D E F                               wrong installation angle (six Int16)
 using System;
 using System.Collections.Concurrent;
