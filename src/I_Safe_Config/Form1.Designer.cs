@@ -11,9 +11,6 @@ namespace I_Safe_Config
         private void InitializeComponent()
         {
             components = new Container();
-            int[] t;
-            ToolStripItem[] el;
-            Object[] fa;
 
             MainMenu = new MenuStrip();
             fileToolStripMenuItem = new ToolStripMenuItem();
@@ -418,8 +415,7 @@ namespace I_Safe_Config
             // 
             // MainMenu
             // 
-            el = new[] {fileToolStripMenuItem, helpToolStripMenuItem};
-            MainMenu.Items.AddRange(el);
+            MainMenu.Items.AddRange(new ToolStripItem[] {fileToolStripMenuItem, helpToolStripMenuItem});
             MainMenu.Location = new Point(0, 0);
             MainMenu.Name = "MainMenu";
             MainMenu.Size = new Size(1367, 24);
@@ -428,19 +424,14 @@ namespace I_Safe_Config
             // 
             // fileToolStripMenuItem
             // 
-            el = new ToolStripItem[]
-            {
-                MenuOpen, toolStripSeparator1, MenuSave, MenuSaveAs, MenuCreateCommands, toolStripSeparator2, MenuExit
-            };
-            fileToolStripMenuItem.DropDownItems.AddRange(el);
+            fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {MenuOpen, toolStripSeparator1, MenuSave, MenuSaveAs, MenuCreateCommands, toolStripSeparator2, MenuExit});
             fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             fileToolStripMenuItem.Size = new Size(37, 20);
             fileToolStripMenuItem.Text = "File";
             // 
             // MenuOpen
             // 
-            el = new ToolStripItem[] {Open_Settings_File_Menu_Item, Open_Accident_File_Menu_Item, MenuOpenEventsLogFile};
-            MenuOpen.DropDownItems.AddRange(el);
+            MenuOpen.DropDownItems.AddRange(new ToolStripItem[] {Open_Settings_File_Menu_Item, Open_Accident_File_Menu_Item, MenuOpenEventsLogFile});
             MenuOpen.Name = "MenuOpen";
             MenuOpen.Size = new Size(228, 22);
             MenuOpen.Text = "Open";
@@ -510,8 +501,7 @@ namespace I_Safe_Config
             // 
             // helpToolStripMenuItem
             // 
-            el = new ToolStripItem[] {MenuAbout, Menu_Load_Angle};
-            helpToolStripMenuItem.DropDownItems.AddRange(el);
+            helpToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {MenuAbout, Menu_Load_Angle});
             helpToolStripMenuItem.Name = "helpToolStripMenuItem";
             helpToolStripMenuItem.Size = new Size(44, 20);
             helpToolStripMenuItem.Text = "Help";
@@ -624,15 +614,12 @@ namespace I_Safe_Config
             // 
             Check_Accident_Ignition_Off_Delay_Time_Numeric.BackColor = SystemColors.ControlLight;
             Check_Accident_Ignition_Off_Delay_Time_Numeric.Location = new Point(298, 306);
-            t = new[] {65535, 0, 0, 0};
-            Check_Accident_Ignition_Off_Delay_Time_Numeric.Maximum = new decimal(t);
-            t = new[] {1, 0, 0, 0};
-            Check_Accident_Ignition_Off_Delay_Time_Numeric.Minimum = new decimal(t);
+            Check_Accident_Ignition_Off_Delay_Time_Numeric.Maximum = new decimal(new int[] {65535, 0, 0, 0});
+            Check_Accident_Ignition_Off_Delay_Time_Numeric.Minimum = new decimal(new int[] {1, 0, 0, 0});
             Check_Accident_Ignition_Off_Delay_Time_Numeric.Name = "Check_Accident_Ignition_Off_Delay_Time_Numeric";
             Check_Accident_Ignition_Off_Delay_Time_Numeric.Size = new Size(178, 22);
             Check_Accident_Ignition_Off_Delay_Time_Numeric.TabIndex = 108;
-            t = new[] {300, 0, 0, 0};
-            Check_Accident_Ignition_Off_Delay_Time_Numeric.Value = new decimal(t);
+            Check_Accident_Ignition_Off_Delay_Time_Numeric.Value = new decimal(new int[] {300, 0, 0, 0});
             Check_Accident_Ignition_Off_Delay_Time_Numeric.ValueChanged += Check_Accident_Ignition_Off_Delay_Time_Numeric_ValueChanged;
             // 
             // label34
@@ -672,8 +659,7 @@ namespace I_Safe_Config
             // 
             Acceleration_Histograms_Time_Interval_Numeric.BackColor = SystemColors.ControlLight;
             Acceleration_Histograms_Time_Interval_Numeric.Location = new Point(298, 271);
-            t = new[] {255, 0, 0, 0};
-            Acceleration_Histograms_Time_Interval_Numeric.Maximum = new decimal(t);
+            Acceleration_Histograms_Time_Interval_Numeric.Maximum = new decimal(new int[] {255, 0, 0, 0});
             Acceleration_Histograms_Time_Interval_Numeric.Name = "Acceleration_Histograms_Time_Interval_Numeric";
             Acceleration_Histograms_Time_Interval_Numeric.Size = new Size(178, 22);
             Acceleration_Histograms_Time_Interval_Numeric.TabIndex = 104;
@@ -721,60 +707,48 @@ namespace I_Safe_Config
             // 
             Parameters_Version_Numeric.BackColor = SystemColors.ControlLight;
             Parameters_Version_Numeric.Location = new Point(298, 341);
-            t = new[] {65535, 0, 0, 0};
-            Parameters_Version_Numeric.Maximum = new decimal(t);
-            t = new[] {1, 0, 0, 0};
-            Parameters_Version_Numeric.Minimum = new decimal(t);
+            Parameters_Version_Numeric.Maximum = new decimal(new int[] {65535, 0, 0, 0});
+            Parameters_Version_Numeric.Minimum = new decimal(new int[] {1, 0, 0, 0});
             Parameters_Version_Numeric.Name = "Parameters_Version_Numeric";
             Parameters_Version_Numeric.Size = new Size(178, 22);
             Parameters_Version_Numeric.TabIndex = 100;
-            t = new[] {1, 0, 0, 0};
-            Parameters_Version_Numeric.Value = new decimal(t);
+            Parameters_Version_Numeric.Value = new decimal(new int[] {1, 0, 0, 0});
             Parameters_Version_Numeric.ValueChanged += Parameters_Version_Numeric_ValueChanged;
             // 
             // Speed_Third_Level_Numeric
             // 
             Speed_Third_Level_Numeric.BackColor = SystemColors.ControlLight;
             Speed_Third_Level_Numeric.Location = new Point(298, 166);
-            t = new[] {255, 0, 0, 0};
-            Speed_Third_Level_Numeric.Maximum = new decimal(t);
-            t = new[] {60, 0, 0, 0};
-            Speed_Third_Level_Numeric.Minimum = new decimal(t);
+            Speed_Third_Level_Numeric.Maximum = new decimal(new int[] {255, 0, 0, 0});
+            Speed_Third_Level_Numeric.Minimum = new decimal(new int[] {60, 0, 0, 0});
             Speed_Third_Level_Numeric.Name = "Speed_Third_Level_Numeric";
             Speed_Third_Level_Numeric.Size = new Size(178, 22);
             Speed_Third_Level_Numeric.TabIndex = 99;
-            t = new[] {80, 0, 0, 0};
-            Speed_Third_Level_Numeric.Value = new decimal(t);
+            Speed_Third_Level_Numeric.Value = new decimal(new int[] {80, 0, 0, 0});
             Speed_Third_Level_Numeric.ValueChanged += Speed_Third_Level_Numeric_ValueChanged;
             // 
             // Speed_Second_Level_Numeric
             // 
             Speed_Second_Level_Numeric.BackColor = SystemColors.ControlLight;
             Speed_Second_Level_Numeric.Location = new Point(298, 131);
-            t = new[] {255, 0, 0, 0};
-            Speed_Second_Level_Numeric.Maximum = new decimal(t);
-            t = new[] {40, 0, 0, 0};
-            Speed_Second_Level_Numeric.Minimum = new decimal(t);
+            Speed_Second_Level_Numeric.Maximum = new decimal(new int[] {255, 0, 0, 0});
+            Speed_Second_Level_Numeric.Minimum = new decimal(new int[] {40, 0, 0, 0});
             Speed_Second_Level_Numeric.Name = "Speed_Second_Level_Numeric";
             Speed_Second_Level_Numeric.Size = new Size(178, 22);
             Speed_Second_Level_Numeric.TabIndex = 98;
-            t = new[] {40, 0, 0, 0};
-            Speed_Second_Level_Numeric.Value = new decimal(t);
+            Speed_Second_Level_Numeric.Value = new decimal(new int[] {40, 0, 0, 0});
             Speed_Second_Level_Numeric.ValueChanged += Speed_Second_Level_Numeric_ValueChanged;
             // 
             // Wide_Turn_Time_Numeric
             // 
             Wide_Turn_Time_Numeric.BackColor = SystemColors.ControlLight;
             Wide_Turn_Time_Numeric.Location = new Point(298, 96);
-            t = new[] {65535, 0, 0, 0};
-            Wide_Turn_Time_Numeric.Maximum = new decimal(t);
-            t = new[] {2000, 0, 0, 0};
-            Wide_Turn_Time_Numeric.Minimum = new decimal(t);
+            Wide_Turn_Time_Numeric.Maximum = new decimal(new int[] {65535, 0, 0, 0});
+            Wide_Turn_Time_Numeric.Minimum = new decimal(new int[] {2000, 0, 0, 0});
             Wide_Turn_Time_Numeric.Name = "Wide_Turn_Time_Numeric";
             Wide_Turn_Time_Numeric.Size = new Size(178, 22);
             Wide_Turn_Time_Numeric.TabIndex = 97;
-            t = new[] {5000, 0, 0, 0};
-            Wide_Turn_Time_Numeric.Value = new decimal(t);
+            Wide_Turn_Time_Numeric.Value = new decimal(new int[] {5000, 0, 0, 0});
             Wide_Turn_Time_Numeric.ValueChanged += Wide_Turn_Time_Numeric_ValueChanged;
             // 
             // label74
@@ -792,13 +766,11 @@ namespace I_Safe_Config
             // 
             GPS_Tail_Length_Numeric.BackColor = SystemColors.ControlLight;
             GPS_Tail_Length_Numeric.Location = new Point(298, 236);
-            t = new[] {10, 0, 0, 0};
-            GPS_Tail_Length_Numeric.Maximum = new decimal(t);
+            GPS_Tail_Length_Numeric.Maximum = new decimal(new int[] {10, 0, 0, 0});
             GPS_Tail_Length_Numeric.Name = "GPS_Tail_Length_Numeric";
             GPS_Tail_Length_Numeric.Size = new Size(178, 22);
             GPS_Tail_Length_Numeric.TabIndex = 94;
-            t = new[] {3, 0, 0, 0};
-            GPS_Tail_Length_Numeric.Value = new decimal(t);
+            GPS_Tail_Length_Numeric.Value = new decimal(new int[] {3, 0, 0, 0});
             GPS_Tail_Length_Numeric.ValueChanged += GPS_Tail_Length_Numeric_ValueChanged;
             // 
             // label54
@@ -816,13 +788,11 @@ namespace I_Safe_Config
             // 
             Minimal_Time_For_Rolling_Car_Numeric.BackColor = SystemColors.ControlLight;
             Minimal_Time_For_Rolling_Car_Numeric.Location = new Point(298, 201);
-            t = new[] {255, 0, 0, 0};
-            Minimal_Time_For_Rolling_Car_Numeric.Maximum = new decimal(t);
+            Minimal_Time_For_Rolling_Car_Numeric.Maximum = new decimal(new int[] {255, 0, 0, 0});
             Minimal_Time_For_Rolling_Car_Numeric.Name = "Minimal_Time_For_Rolling_Car_Numeric";
             Minimal_Time_For_Rolling_Car_Numeric.Size = new Size(178, 22);
             Minimal_Time_For_Rolling_Car_Numeric.TabIndex = 91;
-            t = new[] {10, 0, 0, 0};
-            Minimal_Time_For_Rolling_Car_Numeric.Value = new decimal(t);
+            Minimal_Time_For_Rolling_Car_Numeric.Value = new decimal(new int[] {10, 0, 0, 0});
             Minimal_Time_For_Rolling_Car_Numeric.ValueChanged += Minimal_Time_For_Rolling_Car_Numeric_ValueChanged;
             // 
             // label10
@@ -875,8 +845,7 @@ namespace I_Safe_Config
             Car_Gear_Type_ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             Car_Gear_Type_ComboBox.ForeColor = Color.Black;
             Car_Gear_Type_ComboBox.FormattingEnabled = true;
-            fa = new object[] {"Autmatic Gear", "Manual Gear"};
-            Car_Gear_Type_ComboBox.Items.AddRange(fa);
+            Car_Gear_Type_ComboBox.Items.AddRange(new object[] {"Autmatic Gear", "Manual Gear"});
             Car_Gear_Type_ComboBox.Location = new Point(298, 26);
             Car_Gear_Type_ComboBox.Name = "Car_Gear_Type_ComboBox";
             Car_Gear_Type_ComboBox.Size = new Size(178, 24);
