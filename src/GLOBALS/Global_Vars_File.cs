@@ -1003,9 +1003,9 @@ namespace GLOBALS
     /// </summary>
     class LONG_DATA_1_SECOND_DATA_STRUCT
     {
-        public byte                 Field_1_Value;
+        public byte                 Maneuver_Type;
 
-        public byte                 Field_2_Value;  
+        public byte                 Maneuver_Level;  
         public byte                 Second_Number;
         public byte                 Total_Seconds_Length;
         public GPS_DATA_STRUCT      GPS_Data;

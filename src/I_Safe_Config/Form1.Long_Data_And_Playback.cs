@@ -42,13 +42,11 @@ namespace I_Safe_Config
                 if (Message_parser.Is_Last_Message != 0)
                 {
                     // Save last detail of last maneuver or perform last check on the maneuver
-                    List<GLOBALS.LONG_DATA_1_SECOND_DATA_STRUCT> TempData = Recieved_Long_Data_Data_List;
-
-                    if (TempData != null && TempData.Count > 0)
+                    if (Recieved_Long_Data_Data_List != null && Recieved_Long_Data_Data_List.Count > 0)
                     {
                         // Total_Seconds_Length is a single byte, so a maneuver can span at most
                         // 255 seconds.
-                        int Total_Seconds_Length = (int)Recieved_Long_Data_Data_List[0].Total_Seconds_Length;
+                        int Total_Seconds_Length = Recieved_Long_Data_Data_List[0].Total_Seconds_Length;
                         // The event is listed only when the number of distinct seconds received
                         // equals the total length declared in the first second. The duplicate
                         // check on Second_Number keeps this count from being inflated by
@@ -63,9 +61,9 @@ namespace I_Safe_Config
                             // recent one.
                             Safety_Maneuvers_Events_Grid.Rows.Insert(0, 1);
                             DataGridViewRow Temp_Row = Safety_Maneuvers_Events_Grid.Rows[0];
-                            Temp_Row.Cells[0].Value = Recieved_Long_Data_Data_List[0].Field_1_Value.ToString();
-                            Temp_Row.Cells[1].Value = Get_Manuver_Type_Description(Recieved_Long_Data_Data_List[0].Field_1_Value) + "(Long Maneuver Notification)";
-                            Temp_Row.Cells[2].Value = Get_Manuver_Level_Description(Recieved_Long_Data_Data_List[0].Field_2_Value);
+                            Temp_Row.Cells[0].Value = Recieved_Long_Data_Data_List[0].Maneuver_Type.ToString();
+                            Temp_Row.Cells[1].Value = Get_Manuver_Type_Description(Recieved_Long_Data_Data_List[0].Maneuver_Type) + "(Long Maneuver Notification)";
+                            Temp_Row.Cells[2].Value = Get_Manuver_Level_Description(Recieved_Long_Data_Data_List[0].Maneuver_Level);
                             // The duration is shown in milliseconds, so a 12-second maneuver
                             // displays as 12000.
                             Temp_Row.Cells[3].Value = ((int)Recieved_Long_Data_Data_List[0].Total_Seconds_Length * 1000).ToString();
@@ -120,10 +118,8 @@ namespace I_Safe_Config
                     Temp_Gps_Object.GPS_Minute = Data_List[Data_Pointer++];
                     Temp_Gps_Object.GPS_Seconds = Data_List[Data_Pointer++];
                     Temp_Gps_Object.GPS_Heading = (ushort)(Data_List[Data_Pointer++] + ((Data_List[Data_Pointer++]) << 8));
-                    decimal decimal_value = Convert_GPS_LatLong(Data_List, ref Data_Pointer);
-                    Temp_Gps_Object.GPS_Latitude = decimal_value;
-                    decimal_value = Convert_GPS_LatLong(Data_List, ref Data_Pointer);
-                    Temp_Gps_Object.GPS_Longitude = decimal_value;
+                    Temp_Gps_Object.GPS_Latitude = Convert_GPS_LatLong(Data_List, ref Data_Pointer);
+                    Temp_Gps_Object.GPS_Longitude = Convert_GPS_LatLong(Data_List, ref Data_Pointer);
                     GPS_List.Add(Temp_Gps_Object);
                 }
                 catch (Exception)
@@ -148,8 +144,7 @@ namespace I_Safe_Config
                     is_first_gps = false;
                     // The stored year has been reduced modulo 100, so adding 2000 restores a
                     // four-digit year; "00" keeps it at least two digits.
-                    int Year_Temp_value = GPS_List[i].GPS_Year + 2000;
-                    Result_String += GPS_List[i].GPS_Day.ToString("00") + "/" + GPS_List[i].GPS_Month.ToString("00") + "/" + Year_Temp_value.ToString("00") + " ";
+                    Result_String += GPS_List[i].GPS_Day.ToString("00") + "/" + GPS_List[i].GPS_Month.ToString("00") + "/" + (GPS_List[i].GPS_Year + 2000).ToString("00") + " ";
 
                     Result_String += GPS_List[i].GPS_Hour.ToString("00") + ":" + GPS_List[i].GPS_Minute.ToString("00") + ":" + GPS_List[i].GPS_Seconds.ToString("00") + ",";
 
@@ -294,18 +289,16 @@ namespace I_Safe_Config
                 Recieved_Long_Data_Data_List.Add(Accident_1_Second_Data);
 
                 int precentage;
-                byte Total_S_Length;
-                Total_S_Length = Accident_1_Second_Data.Total_Seconds_Length;
                 // A zero total length would divide by zero, so progress is not updated in that
                 // case.
-                if (Total_S_Length > 0)
+                if (Accident_1_Second_Data.Total_Seconds_Length > 0)
                 {
                     // The progress is derived from the second's index, not from the number of
                     // seconds received. For example, second 6 of 12 shows 50 %. A Second_Number
                     // above the total would push the bar past 100 and throw on
                     // Progress_Status_Bar.Value.
-                    precentage = (int)((Accident_1_Second_Data.Second_Number * 100) / Total_S_Length);
-                    Status_Label.Text = ((int)precentage).ToString() + " % ";
+                    precentage = (Accident_1_Second_Data.Second_Number * 100) / Accident_1_Second_Data.Total_Seconds_Length;
+                    Status_Label.Text = precentage.ToString() + " % ";
                     Progress_Status_Bar.Value = precentage;
                 }
             }
@@ -324,10 +317,10 @@ namespace I_Safe_Config
                 {
                     i = 0;
                     Temp_Long_Data_Object = new GLOBALS.LONG_DATA_1_SECOND_DATA_STRUCT();
-                    // The header is four single bytes in this order: field 1, field 2, second
-                    // index, and total seconds.
-                    Temp_Long_Data_Object.Field_1_Value = (byte)Get_Value_From_List(Data_List, ref i, 1);
-                    Temp_Long_Data_Object.Field_2_Value = (byte)Get_Value_From_List(Data_List, ref i, 1);
+                    // The header is four single bytes in this order: maneuver type, maneuver level,
+                    // second index, and total seconds.
+                    Temp_Long_Data_Object.Maneuver_Type = (byte)Get_Value_From_List(Data_List, ref i, 1);
+                    Temp_Long_Data_Object.Maneuver_Level = (byte)Get_Value_From_List(Data_List, ref i, 1);
                     Temp_Long_Data_Object.Second_Number = (byte)Get_Value_From_List(Data_List, ref i, 1);
                     Temp_Long_Data_Object.Total_Seconds_Length = (byte)Get_Value_From_List(Data_List, ref i, 1);
 
@@ -342,10 +335,8 @@ namespace I_Safe_Config
                     Temp_Long_Data_Object.GPS_Data.GPS_Seconds = Data_List[i++];
                     Temp_Long_Data_Object.GPS_Data.GPS_Heading = (ushort)(Data_List[i++] + ((Data_List[i++]) << 8));
 
-                    decimal decimal_value = Convert_GPS_LatLong(Data_List, ref i);
-                    Temp_Long_Data_Object.GPS_Data.GPS_Latitude = decimal_value;
-                    decimal_value = Convert_GPS_LatLong(Data_List, ref i);
-                    Temp_Long_Data_Object.GPS_Data.GPS_Longitude = decimal_value;
+                    Temp_Long_Data_Object.GPS_Data.GPS_Latitude = Convert_GPS_LatLong(Data_List, ref i);
+                    Temp_Long_Data_Object.GPS_Data.GPS_Longitude = Convert_GPS_LatLong(Data_List, ref i);
                     // At most 100 samples are read per second, one every 10 ms, which matches the
                     // Sample_Time of 10 set when saving. Fewer are read if the buffer ends first.
                     for (int j = 0; j < 100 && i < Data_List.Count; j++)
@@ -431,12 +422,10 @@ namespace I_Safe_Config
             {
                 try
                 {
-                    // Play_Data_Position is read once to check the bounds, and playback advances
-                    // one object per tick.
-                    int Temp_Position = Play_Data_Position;
-                    if (Temp_Position < Viewer_Mode_Object_Data_List.Count)
+                    // Playback advances one object per tick.
+                    if (Play_Data_Position < Viewer_Mode_Object_Data_List.Count)
                     {
-                        byte Type = ((Data_Types.Base_Object)Viewer_Mode_Object_Data_List[Temp_Position]).Object_Get_Type();
+                        byte Type = ((Data_Types.Base_Object)Viewer_Mode_Object_Data_List[Play_Data_Position]).Object_Get_Type();
                         switch (Type)
                         {
                             case (byte)GLOBALS.Object_Type.Accelerometer_Data_Type:

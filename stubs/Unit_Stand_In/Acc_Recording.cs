@@ -115,13 +115,13 @@ namespace Unit_Stand_In
         }
 
         /// <summary>
-        /// One second as the unit sends it (713, long maneuver): field 1, field 2, second number
-        /// 1..N, N, the 18 GPS bytes, then up to 100 samples of X, Y, Z (and mX, mY, mZ for the
-        /// message types that carry the magnetometer), Int16 big-endian.
+        /// One second as the unit sends it (713, long maneuver): maneuver type and level, second
+        /// number 1..N, N, the 18 GPS bytes, then up to 100 samples of X, Y, Z (and mX, mY, mZ for
+        /// the message types that carry the magnetometer), Int16 big-endian.
         /// </summary>
-        public byte[] Second_Payload(int Index, byte Field_1, byte Field_2, bool Magnetometer)
+        public byte[] Second_Payload(int Index, byte Maneuver_Type, byte Maneuver_Level, bool Magnetometer)
         {
-            List<byte> Result = new List<byte> { Field_1, Field_2, (byte)(Index + 1), (byte)Seconds.Count };
+            List<byte> Result = new List<byte> { Maneuver_Type, Maneuver_Level, (byte)(Index + 1), (byte)Seconds.Count };
             Result.AddRange(Seconds[Index].Gps);
             for (int j = 0; j < Seconds[Index].Samples.Count && j < 100; j++)
             {

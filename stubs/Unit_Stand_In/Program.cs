@@ -221,14 +221,14 @@ namespace Unit_Stand_In
         /// so nothing may follow before the ACK's echo); one with no ACK is sent again. A request
         /// from the program ends the sending.
         /// </summary>
-        static void Send_Seconds(int Type, Acc_Recording Recording, byte Field_1, byte Field_2, bool Magnetometer)
+        static void Send_Seconds(int Type, Acc_Recording Recording, byte Maneuver_Type, byte Maneuver_Level, bool Magnetometer)
         {
             for (int i = 0; i < Recording.Seconds.Count; i++)
             {
                 int Last = (i == Recording.Seconds.Count - 1) ? 1 : 0;
                 for (int Try = 0; Try < 3; Try++)
                 {
-                    Link.Send_Message(Type, Recording.Second_Payload(i, Field_1, Field_2, Magnetometer), Last, i + 1);
+                    Link.Send_Message(Type, Recording.Second_Payload(i, Maneuver_Type, Maneuver_Level, Magnetometer), Last, i + 1);
                     if (Link.Wait_For_Ack(2000))
                     {
                         break;
