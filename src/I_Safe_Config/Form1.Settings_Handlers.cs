@@ -244,8 +244,6 @@ namespace I_Safe_Config
 
         private void Manuver_Params_Active_CheckBox_CheckedChanged(object sender, EventArgs e)
         {          
-            bool act_n = true;
-
             // Toggling Active replaces every maneuver field with defaults before the packet
             // update, so stored values for that maneuver are lost; this also runs while a tree
             // selection loads the checkbox.
@@ -253,7 +251,7 @@ namespace I_Safe_Config
 
             Update_Params(2);
 
-            if (Manuver_Params_Active_CheckBox.Checked == act_n)
+            if (Manuver_Params_Active_CheckBox.Checked == true)
             {                
                 Enable_Manuver_Params();
             }
@@ -283,15 +281,13 @@ namespace I_Safe_Config
 
         private void Off_Road_Active_Check_Box_CheckedChanged(object sender, EventArgs e)
         {
-            bool act_n = true;
-
             // Same for off-road: toggling Active resets the off-road fields before the packet
             // update.
             Set_Only_Off_Road_Defaults();
 
             Update_Params(4);
 
-            if (Off_Road_Active_Check_Box.Checked == act_n)
+            if (Off_Road_Active_Check_Box.Checked == true)
             {
                 Enable_Off_Road_Parameters();
             }
@@ -303,11 +299,9 @@ namespace I_Safe_Config
 
         private void Led_Notification_Active_CheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            bool act_n = true;                        
-            
-            if (Led_Notification_Active_CheckBox.Checked == act_n)
+            if (Led_Notification_Active_CheckBox.Checked == true)
             {
-                if (Manuver_Params_Active_CheckBox.Checked == act_n)
+                if (Manuver_Params_Active_CheckBox.Checked == true)
                 {                     
                     // Turning LED notification on selects item 4 and enables the maneuver and
                     // off-road LED boxes only when those sections are active; inactive sections
@@ -316,7 +310,7 @@ namespace I_Safe_Config
                     Manuver_Params_Turn_On_Led_ComboBox.Enabled = true;
                 }
 
-                if (Off_Road_Active_Check_Box.Checked == act_n)
+                if (Off_Road_Active_Check_Box.Checked == true)
                 {
                     Off_Road_Turn_On_Led_ComboBox.SelectedIndex = 4;
                     Off_Road_Turn_On_Led_ComboBox.Enabled = true;
@@ -327,13 +321,13 @@ namespace I_Safe_Config
             }
             else if (!Led_Notification_Active_CheckBox.Checked)
             {
-                if (Manuver_Params_Active_CheckBox.Checked == act_n)
+                if (Manuver_Params_Active_CheckBox.Checked == true)
                 {                      
                     Manuver_Params_Turn_On_Led_ComboBox.SelectedIndex = 0;
                     Manuver_Params_Turn_On_Led_ComboBox.Enabled = false;                    
                 }
 
-                if (Off_Road_Active_Check_Box.Checked == act_n)
+                if (Off_Road_Active_Check_Box.Checked == true)
                 {
                     Off_Road_Turn_On_Led_ComboBox.SelectedIndex = 0;
                     Off_Road_Turn_On_Led_ComboBox.Enabled = false;
@@ -347,17 +341,15 @@ namespace I_Safe_Config
 
         private void Buzzer_Notification_Active_CheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            bool act_n = true;
-            
-            if (Buzzer_Notification_Active_CheckBox.Checked == act_n)
+            if (Buzzer_Notification_Active_CheckBox.Checked == true)
             {
-                if (Manuver_Params_Active_CheckBox.Checked == act_n)
+                if (Manuver_Params_Active_CheckBox.Checked == true)
                 {                     
                     Manuver_Params_Turn_On_Buzzer_ComboBox.SelectedIndex = 4;
                     Manuver_Params_Turn_On_Buzzer_ComboBox.Enabled = true;  
                 }
 
-                if (Off_Road_Active_Check_Box.Checked == act_n)
+                if (Off_Road_Active_Check_Box.Checked == true)
                 {
                     Off_Road_Turn_On_Buzzer_ComboBox.SelectedIndex = 4;
                     Off_Road_Turn_On_Buzzer_ComboBox.Enabled = true;
@@ -368,13 +360,13 @@ namespace I_Safe_Config
             }
             else if (!Buzzer_Notification_Active_CheckBox.Checked)
             {
-                if (Manuver_Params_Active_CheckBox.Checked == act_n)
+                if (Manuver_Params_Active_CheckBox.Checked == true)
                 {                      
                     Manuver_Params_Turn_On_Buzzer_ComboBox.SelectedIndex = 0;
                     Manuver_Params_Turn_On_Buzzer_ComboBox.Enabled = false;                   
                 }
 
-                if (Off_Road_Active_Check_Box.Checked == act_n)
+                if (Off_Road_Active_Check_Box.Checked == true)
                 {
                     Off_Road_Turn_On_Buzzer_ComboBox.SelectedIndex = 0;
                     Off_Road_Turn_On_Buzzer_ComboBox.Enabled = false;
@@ -400,15 +392,8 @@ namespace I_Safe_Config
             // into the controls, so loaded values skip both the limit check and the packet update.
             if (!INIT_FIRST_TIME)
             {
-                decimal max_after;
-                decimal max_before;
-                decimal min_before;
-                decimal min_after;
-
-                decimal BeforeVal = Data_To_Save_Before_Accident_Numeric.Value;              
-
                 //If total time is bigger then 75 seconds (1 minute and 15 secs) need to issue a messge and do defualts
-                if ((int)Data_To_Save_After_Accident_Numeric.Value + (int)BeforeVal > (MAX_BEFORE_ACCIDENT_TIME + MAX_AFTER_ACCIDENT_TIME))
+                if ((int)Data_To_Save_After_Accident_Numeric.Value + (int)Data_To_Save_Before_Accident_Numeric.Value > (MAX_BEFORE_ACCIDENT_TIME + MAX_AFTER_ACCIDENT_TIME))
                 {
                     MessageBox.Show("Total data can be saved in black box is maximum 75 seconds", "Super Safety Monitor",
                                       MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -416,18 +401,14 @@ namespace I_Safe_Config
                     // Setting these values re-raises both ValueChanged handlers; the first write
                     // to Before at minimum brings the total under 75, so the nested calls do not
                     // show the message again before the pair ends at 50 and 25.
-                    min_before = MIN_BEFORE_ACCIDENT_TIME;
-                    Data_To_Save_Before_Accident_Numeric.Value = min_before;
-                    min_after = MIN_BEFORE_ACCIDENT_TIME;
-                    Data_To_Save_After_Accident_Numeric.Value = min_after;                    
+                    Data_To_Save_Before_Accident_Numeric.Value = MIN_BEFORE_ACCIDENT_TIME;
+                    Data_To_Save_After_Accident_Numeric.Value = MIN_BEFORE_ACCIDENT_TIME;                    
 
                     // The final state after a rejected value is always Before = 50 and After = 25,
                     // the largest allowed split; the preceding minimum writes only lower the total
                     // so that the following writes do not trigger the limit again midway.
-                    max_before = MAX_BEFORE_ACCIDENT_TIME;
-                    Data_To_Save_Before_Accident_Numeric.Value = max_before;
-                    max_after = (decimal)MAX_AFTER_ACCIDENT_TIME;
-                    Data_To_Save_After_Accident_Numeric.Value = max_after;
+                    Data_To_Save_Before_Accident_Numeric.Value = MAX_BEFORE_ACCIDENT_TIME;
+                    Data_To_Save_After_Accident_Numeric.Value = MAX_AFTER_ACCIDENT_TIME;
                     
                 }
 
@@ -448,28 +429,17 @@ namespace I_Safe_Config
 
             if (!INIT_FIRST_TIME)
             {
-                decimal max_after;
-                decimal max_before;
-                decimal min_before;
-                decimal min_after;
-
-                decimal BeforeVal = Data_To_Save_Before_Accident_Numeric.Value;                
-
                 //If total time is bigger then 75 seconds (1 minute and 15 secs) need to issue a messge and do defualts
-                if ((int)Data_To_Save_After_Accident_Numeric.Value + (int)BeforeVal > (MAX_BEFORE_ACCIDENT_TIME + MAX_AFTER_ACCIDENT_TIME))
+                if ((int)Data_To_Save_After_Accident_Numeric.Value + (int)Data_To_Save_Before_Accident_Numeric.Value > (MAX_BEFORE_ACCIDENT_TIME + MAX_AFTER_ACCIDENT_TIME))
                 {
                     MessageBox.Show("Total data can be saved in black box is maximum 75 seconds", "Super Safety Monitor",
                                       MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                    min_before = MIN_AFTER_ACCIDENT_TIME;
-                    Data_To_Save_Before_Accident_Numeric.Value = min_before;
-                    min_after = MIN_AFTER_ACCIDENT_TIME;
-                    Data_To_Save_After_Accident_Numeric.Value = min_after;
+                    Data_To_Save_Before_Accident_Numeric.Value = MIN_AFTER_ACCIDENT_TIME;
+                    Data_To_Save_After_Accident_Numeric.Value = MIN_AFTER_ACCIDENT_TIME;
 
-                    max_before = MAX_BEFORE_ACCIDENT_TIME;
-                    Data_To_Save_Before_Accident_Numeric.Value = max_before;
-                    max_after = (decimal)MAX_AFTER_ACCIDENT_TIME;
-                    Data_To_Save_After_Accident_Numeric.Value = max_after;
+                    Data_To_Save_Before_Accident_Numeric.Value = MAX_BEFORE_ACCIDENT_TIME;
+                    Data_To_Save_After_Accident_Numeric.Value = MAX_AFTER_ACCIDENT_TIME;
 
                 }
 
@@ -535,28 +505,22 @@ namespace I_Safe_Config
                             // the remaining controls showing the previous maneuver.
                             Manuver_Params_Levels_To_Report_ComboBox.SelectedIndex = All_Settings_Var.Maneuvers_Settings_Array[i].Levels_To_Report;                                                             
 
-                            decimal utr_value = (decimal)All_Settings_Var.Maneuvers_Settings_Array[i].Minimal_Time_For_Report;
                             // NumericUpDown.Value throws ArgumentOutOfRangeException when the
                             // stored value lies outside Minimum..Maximum, ending the load at this
                             // field.
-                            Manuver_Params_Time_To_Report_Numeric.Value = utr_value;  
+                            Manuver_Params_Time_To_Report_Numeric.Value = All_Settings_Var.Maneuvers_Settings_Array[i].Minimal_Time_For_Report;  
 
                             Manuver_Params_Report_Type_ComboBox.SelectedIndex = All_Settings_Var.Maneuvers_Settings_Array[i].Report_Type;
 
-                            decimal utig_value = (decimal)All_Settings_Var.Maneuvers_Settings_Array[i].Ignoring_Time;
-                            Manuver_Params_Ignoring_Time_Numeric.Value = utig_value;
+                            Manuver_Params_Ignoring_Time_Numeric.Value = All_Settings_Var.Maneuvers_Settings_Array[i].Ignoring_Time;
 
                             Manuver_Params_Turn_On_Led_ComboBox.SelectedIndex = All_Settings_Var.Maneuvers_Settings_Array[i].Turn_On_Led_Options;                         
                             Manuver_Params_Turn_On_Buzzer_ComboBox.SelectedIndex = All_Settings_Var.Maneuvers_Settings_Array[i].Turn_On_Buzzer_Options;                            
-                            decimal fl_level = (decimal)All_Settings_Var.Maneuvers_Settings_Array[i].First_Level;
-                            Manuver_First_Level_G_Numeric_Up_Down.Value = fl_level;
-                            decimal sl_level = (decimal)All_Settings_Var.Maneuvers_Settings_Array[i].Second_Level;
-                            Manuver_Second_Level_G_Numeric_Up_Down.Value = sl_level;
-                            decimal tl_level = (decimal)All_Settings_Var.Maneuvers_Settings_Array[i].Third_Level;
-                            Manuver_Third_Level_G_Numeric_Up_Down.Value = tl_level;
+                            Manuver_First_Level_G_Numeric_Up_Down.Value = All_Settings_Var.Maneuvers_Settings_Array[i].First_Level;
+                            Manuver_Second_Level_G_Numeric_Up_Down.Value = All_Settings_Var.Maneuvers_Settings_Array[i].Second_Level;
+                            Manuver_Third_Level_G_Numeric_Up_Down.Value = All_Settings_Var.Maneuvers_Settings_Array[i].Third_Level;
 
-                            decimal percent_level = (decimal)All_Settings_Var.Maneuvers_Settings_Array[i].Percnet_In_Level;
-                            Manuver_Total_Percent_Numeric_Up_Down.Value = percent_level;
+                            Manuver_Total_Percent_Numeric_Up_Down.Value = All_Settings_Var.Maneuvers_Settings_Array[i].Percnet_In_Level;
 
                             //Print the current maneuver name
                             ManuverTypeLabel.Text = All_Settings_Var.Maneuvers_Settings_Array[i].Maneuver_Name;
@@ -660,50 +624,39 @@ namespace I_Safe_Config
                               
                             //Update value for "Before" time
                     
-                            decimal before_time = (decimal)All_Settings_Var.Accident_Settings_Array[i].Time_To_Save_Before_Accident;
                             // With INIT_FIRST_TIME set, loading Before and After here skips the 75
                             // second check, so a stored pair above 75 is displayed unchanged.
-                            Data_To_Save_Before_Accident_Numeric.Value = before_time;
+                            Data_To_Save_Before_Accident_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Time_To_Save_Before_Accident;
 
                             //Update value for "After" time                          
-                            decimal after_time = (decimal)All_Settings_Var.Accident_Settings_Array[i].Time_To_Save_After_Accident;
-                            Data_To_Save_After_Accident_Numeric.Value = after_time;
+                            Data_To_Save_After_Accident_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Time_To_Save_After_Accident;
 
                             //Update value for "Max Time To Check Speed"                          
-                            decimal max_check = (decimal)All_Settings_Var.Accident_Settings_Array[i].Max_Time_To_Check_Speed_After_Accident_Triger;
-                            Accident_Time_To_Check_Speed_Numeric.Value = max_check;
+                            Accident_Time_To_Check_Speed_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Max_Time_To_Check_Speed_After_Accident_Triger;
 
                             //Update value for "Speed Level "                           
-                            decimal speed_level = (decimal)All_Settings_Var.Accident_Settings_Array[i].Speed_Level;
-                            Accident_Speed_Level_Numeric.Value = speed_level;  
+                            Accident_Speed_Level_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Speed_Level;  
 
                             //Update value for "Minimal Time Drylooped"                          
-                            decimal min_loop_d = (decimal)All_Settings_Var.Accident_Settings_Array[i].Trigger_Minimal_Time;
-                            Accident_Minimal_Time_Numeric.Value = min_loop_d;
+                            Accident_Minimal_Time_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Trigger_Minimal_Time;
 
                             //Update value for "Pos Value On X"                          
-                            decimal pos_x = (decimal)All_Settings_Var.Accident_Settings_Array[i].Trigger_X_Pos;
-                            Accident_Pos_Trigger_On_X_Numeric.Value = pos_x;
+                            Accident_Pos_Trigger_On_X_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Trigger_X_Pos;
 
                             //Update value for "Neg Value On X"                       
-                            decimal neg_x = (decimal)All_Settings_Var.Accident_Settings_Array[i].Trigger_X_Neg;
-                            Accident_Neg_Trigger_On_X_Numeric.Value = neg_x;
+                            Accident_Neg_Trigger_On_X_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Trigger_X_Neg;
 
                             //Update value for "Pos Value On Y"                          
-                            decimal pos_y = (decimal)All_Settings_Var.Accident_Settings_Array[i].Trigger_Y_Pos;
-                            Accident_Pos_Trigger_On_Y_Numeric.Value = pos_y;
+                            Accident_Pos_Trigger_On_Y_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Trigger_Y_Pos;
 
                             //Update value for "Neg Value On Y"                          
-                            decimal neg_y = (decimal)All_Settings_Var.Accident_Settings_Array[i].Trigger_Y_Neg;
-                            Accident_Neg_Trigger_On_Y_Numeric.Value = neg_y;
+                            Accident_Neg_Trigger_On_Y_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Trigger_Y_Neg;
 
                             //Update value for "Pos Value On Z"                          
-                            decimal pos_z = (decimal)All_Settings_Var.Accident_Settings_Array[i].Trigger_Z_Pos;
-                            Accident_Pos_Trigger_On_Z_Numeric.Value = pos_z;
+                            Accident_Pos_Trigger_On_Z_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Trigger_Z_Pos;
 
                             //Update value for "Neg Value On Z"                          
-                            decimal neg_z = (decimal)All_Settings_Var.Accident_Settings_Array[i].Trigger_Z_Neg;
-                            Accident_Neg_Trigger_On_Z_Numeric.Value = neg_z;
+                            Accident_Neg_Trigger_On_Z_Numeric.Value = All_Settings_Var.Accident_Settings_Array[i].Trigger_Z_Neg;
 
                             Accident_Type_Label.Text = All_Settings_Var.Accident_Settings_Array[i].Set_Type_Name;
                            
@@ -797,20 +750,17 @@ namespace I_Safe_Config
             const int G_VALUE_27 = 27;
             const int G_VALUE_28 = 28;
             const int G_VALUE_11 = 11;
-            const int WIDE_TURN_PERCENT = 20;
+            const int LANE_CHANGE_PERCENT = 20;
 
             // Index 4 is also the item chosen when the LED or buzzer notification is turned on,
             // and is used here for report levels, LED and buzzer alike.
             Manuver_Params_Levels_To_Report_ComboBox.SelectedIndex = 4;
-            decimal def_val = JUST_FOR_DEFAULTS;
-            Manuver_Params_Time_To_Report_Numeric.Value = def_val;
+            Manuver_Params_Time_To_Report_Numeric.Value = JUST_FOR_DEFAULTS;
             Manuver_Params_Report_Type_ComboBox.SelectedIndex = (int)MANUVER_REPORT_TYPE.RAW_REPORT;
-            def_val = JUST_FOR_DEFAULTS;
-            Manuver_Params_Ignoring_Time_Numeric.Value = def_val;
+            Manuver_Params_Ignoring_Time_Numeric.Value = JUST_FOR_DEFAULTS;
             Manuver_Params_Turn_On_Led_ComboBox.SelectedIndex = 4;
             Manuver_Params_Turn_On_Buzzer_ComboBox.SelectedIndex = 4;
-            decimal t_percent = DEFAULT_PERCENT;
-            Manuver_Total_Percent_Numeric_Up_Down.Value = t_percent;
+            Manuver_Total_Percent_Numeric_Up_Down.Value = DEFAULT_PERCENT;
             
             //Update new values for the different situations
             switch (CURRENT_SELECTED_NODE)
@@ -864,7 +814,7 @@ namespace I_Safe_Config
                         Manuver_First_Level_G_Numeric_Up_Down.Value = G_VALUE_6;
                         Manuver_Second_Level_G_Numeric_Up_Down.Value = G_VALUE_11;
                         Manuver_Third_Level_G_Numeric_Up_Down.Value = G_VALUE_17;
-                        Manuver_Total_Percent_Numeric_Up_Down.Value = WIDE_TURN_PERCENT;
+                        Manuver_Total_Percent_Numeric_Up_Down.Value = LANE_CHANGE_PERCENT;
 
                         break;
                     }
