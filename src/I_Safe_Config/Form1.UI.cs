@@ -70,10 +70,7 @@ namespace I_Safe_Config
 			CURRENT_SELECTED_NODE = 1;
 			CURRENT_ACCIDNET_SELECTED_NODE = 1;
 			Status_Label.Text = "The unit is disconnected";
-			var Last_Version = 2;
-			// The title reads "Version: 2.01.000"; the minor part is padded to two digits and the
-			// build part to three.
-			this.Text = string.Concat("Super Safety Monitor Version: ", Last_Version.ToString(), ".", 1.ToString("00"), ".", 0.ToString("000"));
+			this.Text = "Super Safety Monitor Version: 2.01.000";
 			GetAvailableComPorts();
 			// The list is built again only when the ports present change, so the choice stays.
 			Check_If_Port_Available_Timer.Tick += (Timer_Sender, Timer_Args) => { if (ComComboBox.Enabled && !System.Linq.Enumerable.SequenceEqual(System.IO.Ports.SerialPort.GetPortNames(), System.Linq.Enumerable.Cast<string>(ComComboBox.Items))) GetAvailableComPorts(); };
@@ -179,8 +176,7 @@ namespace I_Safe_Config
 		{
 			// The value is used directly as the playback timer interval in milliseconds, so a
 			// larger value plays the data back more slowly.
-			long TimeToSet = decimal.ToInt32(Play_Data_Speed_Numeric.Value);
-			Show_Accident_Timer.Interval = Convert.ToInt32(TimeToSet);
+			Show_Accident_Timer.Interval = decimal.ToInt32(Play_Data_Speed_Numeric.Value);
 		}
 		#endregion
 
@@ -247,18 +243,18 @@ namespace I_Safe_Config
 				if (SaveFileDlg.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
 				{
 					System.Collections.Generic.List<string> All_Commmnds_Send_To_Device_List = Message_Builder.Create_All_Serevr_Commands(All_Settings_Var, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO);
-					System.IO.StreamWriter Drive_Events_Log = new System.IO.StreamWriter(SaveFileDlg.FileName);
-					Drive_Events_Log.AutoFlush = true;
+					System.IO.StreamWriter Commands_File = new System.IO.StreamWriter(SaveFileDlg.FileName);
+					Commands_File.AutoFlush = true;
 					// Writing starts at the beginning of the file. The writer replaces an existing
 					// file, so no old lines remain.
-					Drive_Events_Log.BaseStream.Position = 0;
+					Commands_File.BaseStream.Position = 0;
 					int i = 0;
 					while (i < All_Commmnds_Send_To_Device_List.Count)
 					{
-						Drive_Events_Log.WriteLine(All_Commmnds_Send_To_Device_List[i]);
+						Commands_File.WriteLine(All_Commmnds_Send_To_Device_List[i]);
 						i = i + 1;
 					}
-					Drive_Events_Log.Close();
+					Commands_File.Close();
 					MessageBox.Show("Successfully finish to create commands file.", "Super Safety Monitor", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			}
