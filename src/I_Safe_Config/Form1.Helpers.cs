@@ -144,8 +144,7 @@ namespace I_Safe_Config
         {
             // Gives the X that centres DataSize inside TotalSize. For example, widths 200 and 50
             // give 75. The Data argument is not used.
-            int tmpRes = (TotalSize.Width / 2) - (DataSize.Width / 2);
-            return tmpRes;
+            return (TotalSize.Width / 2) - (DataSize.Width / 2);
         }
 
         //Private Get Manuver Type Description
@@ -303,67 +302,58 @@ namespace I_Safe_Config
         {
             int Unit_Factor = 1000000;
             decimal Data_Before_Factor = 0;
-            decimal Res;
 
             try
             {
                 if ((Data_List != null) && ((Data_Pointer + 3) < Data_List.Count))
                 {
 
-                    byte bYd = Data_List[Data_Pointer + 0]; ;
+                    byte Degrees = Data_List[Data_Pointer + 0];
                     // The top six bits of byte 1 carry the whole minutes part. Bit 1 of the same
                     // byte is the sign flag tested further down, and the shift drops it out of
                     // this value.
-                    byte bYm = (byte)(Data_List[Data_Pointer + 1] >> 2); ;
+                    byte Minutes = (byte)(Data_List[Data_Pointer + 1] >> 2);
                     // Byte 3 is the high byte and byte 2 the low byte of this 16 bit field, so it
                     // is read little-endian, unlike the big-endian read in Get_Value_From_List.
-                    uint tomp_XYm = ((uint)Data_List[Data_Pointer + 3] << 8);
-                    ushort bXYm = (ushort)(Data_List[Data_Pointer + 2] | tomp_XYm);
+                    ushort Minutes_Fraction = (ushort)(Data_List[Data_Pointer + 2] | (Data_List[Data_Pointer + 3] << 8));
 
-                    int RoGPS_Lat;
-                    int RoGPS_Long;
+                    int Degrees_In_Millionths;
+                    int Millionths_Of_Degree;
 
-
-
-                    RoGPS_Long = 0;
-                    RoGPS_Lat = 0;
-
-                    RoGPS_Long = bYm;
+                    Millionths_Of_Degree = Minutes;
                     // The whole minutes are scaled by 10000 so the 16 bit field adds the
                     // fractional minutes with four decimal places. For example, 12 whole minutes
                     // and 3456 give 123456.
-                    RoGPS_Long *= 10000;
-                    RoGPS_Long = bXYm + RoGPS_Long;
+                    Millionths_Of_Degree *= 10000;
+                    Millionths_Of_Degree = Minutes_Fraction + Millionths_Of_Degree;
 
                     // Times 10 then divided by 6 turns minutes into millionths of a degree,
                     // because minutes times 10000 times 10 / 6 equals degrees times 1000000. So
                     // 123456 becomes 205760, which is 0.205760 of a degree. The integer division
                     // drops any remainder.
-                    RoGPS_Long *= 10;
-                    RoGPS_Long /= 6;
+                    Millionths_Of_Degree *= 10;
+                    Millionths_Of_Degree /= 6;
 
-                    RoGPS_Lat = bYd;
+                    Degrees_In_Millionths = Degrees;
                     // Whole degrees are scaled to millionths so they can be added to the minute
                     // part. For example, 34 degrees plus 205760 gives 34205760.
-                    RoGPS_Lat *= 1000000;
+                    Degrees_In_Millionths *= 1000000;
 
-                    RoGPS_Long = RoGPS_Lat + RoGPS_Long;
+                    Millionths_Of_Degree = Degrees_In_Millionths + Millionths_Of_Degree;
 
 
                     // The sign comes from bit 1 of byte 1, which is the bit the shift above
                     // dropped. A set bit makes the value negative.
                     if ((Data_List[Data_Pointer + 1] & 0x02) != 0)
-                        RoGPS_Long = -RoGPS_Long;
+                        Millionths_Of_Degree = -Millionths_Of_Degree;
 
                     // The pointer moves past the 4 bytes only on success. On a short or null list
                     // it stays where it was, and the result is 0.
                     Data_Pointer += 4;
 
-                    Data_Before_Factor = (decimal)Unit_Factor;
+                    Data_Before_Factor = Unit_Factor;
                     // With the example numbers, 34205760 / 1000000 gives 34.205760 degrees.
-                    Res = Convert.ToDecimal(RoGPS_Long / Data_Before_Factor);
-
-                    return Res;
+                    return Millionths_Of_Degree / Data_Before_Factor;
 
                 }
                 // This path and the catch path both return 0, because Data_Before_Factor is only
@@ -641,10 +631,9 @@ namespace I_Safe_Config
 
                     // The sample time from the X axis plot is applied to all six plots,
                     // magnetometer plots included, even while they are hidden.
-                    int Old_Sample_Time = Accelerometer_Data_Object.Sample_Time;
-                    if (Old_Sample_Time != Acceleration_View_X.SampleTime)
+                    if (Accelerometer_Data_Object.Sample_Time != Acceleration_View_X.SampleTime)
                     {
-                        Acceleration_View_X.SampleTime = Old_Sample_Time;
+                        Acceleration_View_X.SampleTime = Accelerometer_Data_Object.Sample_Time;
                         Acceleration_View_Y.SampleTime = Accelerometer_Data_Object.Sample_Time;
                         Acceleration_View_Z.SampleTime = Accelerometer_Data_Object.Sample_Time;
 
