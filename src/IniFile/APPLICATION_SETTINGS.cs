@@ -120,12 +120,12 @@ namespace IniFile
         {
             int ii;
             List<string> Sections_List = new List<string>();
-            byte[] Buffer_2 = new byte[10000];
+            byte[] Section_Names_Buffer = new byte[10000];
 
-            int Strlen = Module1.GetPrivateProfileSectionNames(Buffer_2, 10000, Path);
-            string ZZTop = System.Text.Encoding.Default.GetString(Buffer_2, 0, Strlen);
+            int Strlen = Module1.GetPrivateProfileSectionNames(Section_Names_Buffer, 10000, Path);
+            string Section_Names = System.Text.Encoding.Default.GetString(Section_Names_Buffer, 0, Strlen);
 
-            string[] Section_Arr = ZZTop.Split(new char[] { '\0' });
+            string[] Section_Arr = Section_Names.Split(new char[] { '\0' });
 
             for (ii = 0; ii < (Section_Arr.Length - 1); ii++)
             {

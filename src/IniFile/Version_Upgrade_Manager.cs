@@ -75,8 +75,7 @@ namespace IniFile
                 {
                     if (BlockID == 0xFFFF)
                     {
-                        byte[] Dummy_Buff = new byte[1];
-                        return Dummy_Buff;
+                        return new byte[1];
                     }
 
 
@@ -189,7 +188,7 @@ namespace IniFile
             Section_Data_Object Section_Data = new Section_Data_Object(Section_Name);
             List<string> Get_Keys_List = Get_Section_Keys(INI_Path, Section_Name);
             UInt16 Block_Key;
-            bool Put_Seedling = false;
+            bool Range_Started = false;
             string Block_Data;
 
 
@@ -207,7 +206,7 @@ namespace IniFile
                         Block_Data = IniReadValue(INI_Path, Section_Name, Get_Keys_List[i], "");
                         Section_Data.Data_Blocks_List.Add(new Block_Data_Object(Block_Key, Block_Data, ConvertToDataArray(Block_Key, Block_Data)));
 
-                        if (Put_Seedling)
+                        if (Range_Started)
                         {
                             if (Block_Key < Section_Data.Minimal_Value)
                                 Section_Data.Minimal_Value = Block_Key;
@@ -219,7 +218,7 @@ namespace IniFile
                         {
                             Section_Data.Minimal_Value = Block_Key;
                             Section_Data.Maximal_Value = Block_Key;
-                            Put_Seedling = true;
+                            Range_Started = true;
                         }
 
                     }
@@ -257,8 +256,7 @@ namespace IniFile
             Get_Private_Profile_Int = Module1.GetPrivateProfileInt(Section_Name, "HardwareID", 0, IniPath);
             if (Get_Private_Profile_Int != 0)
             {
-                int Get_Private_Profile_Int_dummy = Get_Private_Profile_Int;
-                Retreived_Data += Get_Private_Profile_Int_dummy.ToString("X4");
+                Retreived_Data += Get_Private_Profile_Int.ToString("X4");
             }
 
             return Retreived_Data;
@@ -368,17 +366,15 @@ namespace IniFile
         {
             try
             {
-                string New_Decrypted_File_Path = Original_File_Path;
-
                 /// convert to temporary object file name
-                New_Decrypted_File_Path = Path.GetTempPath() + @"TempVersion.INI";
+                string New_Decrypted_File_Path = Path.GetTempPath() + @"TempVersion.INI";
 
                 string myKey = "CHANGEME";
 
                 /// decrypt selected object file to temp object file
-                DESCryptoServiceProvider iObject = new DESCryptoServiceProvider();
-                ((DES)iObject).Key = System.Text.Encoding.ASCII.GetBytes(myKey);
-                iObject.IV = System.Text.Encoding.ASCII.GetBytes(myKey);
+                DESCryptoServiceProvider Des_Provider = new DESCryptoServiceProvider();
+                Des_Provider.Key = System.Text.Encoding.ASCII.GetBytes(myKey);
+                Des_Provider.IV = System.Text.Encoding.ASCII.GetBytes(myKey);
 
                 CryptoStream CryptStream;
                 StreamReader StreamReader;
@@ -389,7 +385,7 @@ namespace IniFile
                 using (StreamWriter = new StreamWriter(New_Decrypted_File_Path))
                 {
                     /// decrypting a file...
-                    ICryptoTransform Crypt = iObject.CreateDecryptor();
+                    ICryptoTransform Crypt = Des_Provider.CreateDecryptor();
                     CryptStream = new CryptoStream(fsInput, Crypt, CryptoStreamMode.Read);
 
                     StreamReader = new StreamReader(CryptStream);
@@ -416,27 +412,22 @@ namespace IniFile
         public byte[] ConvertToDataArray(int Block, string HexData)
         {
             int i;
-            int tmp_counter;
+            int Data_Length;
             //Buffer[1] = Address High  Buffer[2] = Address Low Buffer[3] = Length
-            byte[] Data_Buffer = new byte[(int)HexData.Length / 2 + 6];
-            int ctr = 0;
+            byte[] Data_Buffer = new byte[HexData.Length / 2 + 6];
+            int Check_Sum = 0;
 
-            tmp_counter = (int)HexData.Length / 2;
+            Data_Length = HexData.Length / 2;
             /// Adding address and lenght vars to data array
-            string tmp_var_1;
-            string tmp_var_2;
-            string tmp_var_string;
-            tmp_var_1 = IntToHex(Block, 4);
-            tmp_var_2 = IntToHex(tmp_counter % 256, 2);
-            tmp_var_string = tmp_var_1 + tmp_var_2 + HexData;
+            string Block_Hex_String = IntToHex(Block, 4) + IntToHex(Data_Length % 256, 2) + HexData;
             Data_Buffer[0] = 0x7B;
-            for (i = 0; i < (tmp_counter + 3); i++)
+            for (i = 0; i < (Data_Length + 3); i++)
             {
-                Data_Buffer[i + 1] = (byte)(Convert.ToInt16(tmp_var_string.Substring(i << 1, 2), 16));
-                ctr += Data_Buffer[i + 1];
+                Data_Buffer[i + 1] = (byte)(Convert.ToInt16(Block_Hex_String.Substring(i << 1, 2), 16));
+                Check_Sum += Data_Buffer[i + 1];
             }
-            Data_Buffer[tmp_counter + 4] = (byte)(ctr % 256);
-            Data_Buffer[tmp_counter + 5] = 0x7D;
+            Data_Buffer[Data_Length + 4] = (byte)(Check_Sum % 256);
+            Data_Buffer[Data_Length + 5] = 0x7D;
 
             return Data_Buffer;
         }
@@ -448,9 +439,8 @@ namespace IniFile
         public string IntToHex(int Value, int Digits)
         {
             string retVal;
-            int IntValue = Value;
 
-            retVal = IntValue.ToString("X");
+            retVal = Value.ToString("X");
             if (retVal.Length < Digits)
             {
                 do { retVal = "0" + retVal; }
