@@ -96,7 +96,7 @@ namespace Data_Types
           float Lat_Min_10000 = (float)((GPS_Real_Data_List[13] << 8 | GPS_Real_Data_List[12])) / 10000.0f;
           // Example: degrees 32, minutes byte 0x3C (15 minutes, positive), fraction 5000 gives 32
           // + 15.5/60 = 32.258333.
-          Lat = (float)((float)((float)(Lat_Min >> 2) + Lat_Min_10000) / 60.0 + Lat);
+          Lat = (float)(((Lat_Min >> 2) + Lat_Min_10000) / 60.0 + Lat);
           // Bit 1 set makes the coordinate negative, meaning south here and west below.
           if( (Lat_Min & 0x2) != 0)
             Lat = -Lat;
@@ -105,7 +105,7 @@ namespace Data_Types
           float LONG  = GPS_Real_Data_List[14];
           int LONG_Min = GPS_Real_Data_List[15];
           float LONG_Min_10000 = (float)((GPS_Real_Data_List[17] << 8 | GPS_Real_Data_List[16])) / 10000.0f;
-          LONG = (float)((float)((float)(LONG_Min >> 2) + LONG_Min_10000) / 60.0 + LONG);
+          LONG = (float)(((LONG_Min >> 2) + LONG_Min_10000) / 60.0 + LONG);
           if( (LONG_Min & 0x2) != 0)
             LONG = -LONG;		
           GPS_Parse_Data.Longitude = LONG.ToString("00.000000");

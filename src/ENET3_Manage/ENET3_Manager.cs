@@ -490,8 +490,8 @@ namespace ENET3_Manage
 			}
 			else // Managment protocol with app or with USB
 			{
-				Message_Parser_Class Tempclass = new Message_Parser_Class();
-				if ((Tempclass.Get_Message_Type_From_Data_Buffer(Incoming_Data_Buffer) == 154) && (Temp_Array.Length >= 2))
+				Message_Parser_Class Message_Parser = new Message_Parser_Class();
+				if ((Message_Parser.Get_Message_Type_From_Data_Buffer(Incoming_Data_Buffer) == 154) && (Temp_Array.Length >= 2))
 				{
 					if (Temp_Array[1] == "1")
 					{
@@ -535,8 +535,8 @@ namespace ENET3_Manage
 			}
 			else // Managment protocol with app or with USB
 			{
-				Message_Parser_Class Tempclass = new Message_Parser_Class();
-				if ((Tempclass.Get_Message_Type_From_Data_Buffer(Incoming_Data_Buffer) == 154) && (Temp_Array.Length >= 2))
+				Message_Parser_Class Message_Parser = new Message_Parser_Class();
+				if ((Message_Parser.Get_Message_Type_From_Data_Buffer(Incoming_Data_Buffer) == 154) && (Temp_Array.Length >= 2))
 				{
 					if (Temp_Array[1] == "0")
 					{

@@ -874,33 +874,33 @@ namespace GLOBALS
         private List<byte> Get_Binary_Data_List_From_Binary_Text_String(string Text_Binary_Data)
         {
             List<byte> Return_Data_List;
-            String Text_From_Api;
-            Byte Number_From_Api;
+            String Hex_Pair_Text;
+            Byte Hex_Pair_Value;
 
             if (Text_Binary_Data != null && Text_Binary_Data != String.Empty)
             {
                 Return_Data_List = new List<byte>();
 
-                Text_From_Api = "";
+                Hex_Pair_Text = "";
 
                 for (int i = 0; i < Text_Binary_Data.Length - 1; )
                 {
                     try
                     {
-                        Text_From_Api = Text_From_Api + Text_Binary_Data[i];
-                        Text_From_Api = Text_From_Api + Text_Binary_Data[i + 1];
+                        Hex_Pair_Text = Hex_Pair_Text + Text_Binary_Data[i];
+                        Hex_Pair_Text = Hex_Pair_Text + Text_Binary_Data[i + 1];
 
-                        Number_From_Api = Convert.ToByte(Text_From_Api, 16);
+                        Hex_Pair_Value = Convert.ToByte(Hex_Pair_Text, 16);
 
-                        Return_Data_List.Add(Number_From_Api);
+                        Return_Data_List.Add(Hex_Pair_Value);
 
-                        Number_From_Api = 0;
-                        Text_From_Api = "";
+                        Hex_Pair_Value = 0;
+                        Hex_Pair_Text = "";
                     }
                     catch (Exception e)
                     {
                         // The failed pair is dropped, so the next pair is read on its own.
-                        Text_From_Api = "";
+                        Hex_Pair_Text = "";
                     }
                     // The step is always two characters, even when the pair failed to convert.
                     i = i + 2;

@@ -662,9 +662,7 @@ namespace MESSAGE_BUILDER
             {
                 Result = Result + "0";
             }
-            byte B1 = 0;
-            B1 = Data;
-            return Result + B1.ToString("X");
+            return Result + Data.ToString("X");
         }
     }
 }
