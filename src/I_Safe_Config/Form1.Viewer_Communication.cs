@@ -1,14 +1,6 @@
 using System;
-using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
-using System.Net.Sockets;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using Data_Types;
-using ENET3_Manage;
-using GLOBALS;
-using INCOMING_MESSAGE_PARSER;
-using IniFile;
 
 
 namespace I_Safe_Config
