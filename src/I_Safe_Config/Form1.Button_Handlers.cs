@@ -185,16 +185,16 @@ namespace I_Safe_Config
             OpenAFileDlg.InitialDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
             if (OpenAFileDlg.ShowDialog() == DialogResult.OK)
             {
-                System.IO.StreamReader INIReader = new System.IO.StreamReader(OpenAFileDlg.FileName);
-                INIReader.BaseStream.Position = 0;
+                System.IO.StreamReader Acc_File_Reader = new System.IO.StreamReader(OpenAFileDlg.FileName);
+                Acc_File_Reader.BaseStream.Position = 0;
                 Data_Record_Count = 0;
                 Viewer_Mode_Object_Data_List.Clear();
                 Clear_Button_Click(null, null);
-                while (!INIReader.EndOfStream)
+                while (!Acc_File_Reader.EndOfStream)
                 {
                     try
                     {
-                        values = INIReader.ReadLine().Trim().Split(new char[] { '#' });
+                        values = Acc_File_Reader.ReadLine().Trim().Split(new char[] { '#' });
                         if (values.Length > 0)
                         {
                             if ((((values[0] == "1") && (values.Length >= 5) || ((values[0] == "2") && (values.Length >= 8)))))
@@ -250,7 +250,7 @@ namespace I_Safe_Config
                     {
                     }
                 }
-                INIReader.Close();
+                Acc_File_Reader.Close();
                 if (Data_Record_Count > 0)
                 {
                     Show_Or_Hide_Viewers_ScrollBars(true);

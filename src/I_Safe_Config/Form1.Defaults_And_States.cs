@@ -739,15 +739,15 @@ namespace I_Safe_Config
 
             // Use the static method on the SerialPort class to get a list
             //  of the names of the COM ports on this computer.
-            String[] strArray = System.IO.Ports.SerialPort.GetPortNames();
-            for (int i = 0; i < strArray.Length; i++)
+            String[] Port_Names = System.IO.Ports.SerialPort.GetPortNames();
+            for (int i = 0; i < Port_Names.Length; i++)
             {
-                ComComboBox.Items.Add(strArray[i]);
+                ComComboBox.Items.Add(Port_Names[i]);
             }
 
             // When no ports exist the combo stays empty and PortConection.PortName keeps its old
             // value.
-            if (strArray.Length > 0)
+            if (Port_Names.Length > 0)
             {
                 ComComboBox.SelectedIndex = 0;
                 // After SelectedIndex is set to 0, Text holds the first port name, so the port

@@ -166,7 +166,7 @@ namespace I_Safe_Config
 
             bool Have_Also_Magnometer = false;
 
-            StreamWriter TempSw = null;
+            StreamWriter Save_File_Writer = null;
 
             switch (Message_Type)
             {
@@ -193,9 +193,9 @@ namespace I_Safe_Config
             {
                 // StreamWriter overwrites any existing file. AutoFlush keeps the lines already
                 // written on disk if a later step throws.
-                TempSw = new StreamWriter(Save_File_Name);
-                TempSw.AutoFlush = true;
-                TempSw.BaseStream.Position = 0;
+                Save_File_Writer = new StreamWriter(Save_File_Name);
+                Save_File_Writer.AutoFlush = true;
+                Save_File_Writer.BaseStream.Position = 0;
             }
 
 
@@ -223,7 +223,7 @@ namespace I_Safe_Config
 
                         if (Save_To_File)
                         {
-                            TempSw.WriteLine(Module1.Get_GPS_Log_Data(Current_GPS_Data));
+                            Save_File_Writer.WriteLine(Module1.Get_GPS_Log_Data(Current_GPS_Data));
                         }
 
                         for (j = 0; j < Recieved_Long_Data_Data_List[i].Accelerometer_Data_List.Count; j++)
@@ -242,7 +242,7 @@ namespace I_Safe_Config
                             Set_Accelerometer_Values_On_GUI(Current_Accelerometer_Data, (int)GLOBALS.PLAY_FILE_TYPE.LONG_MANUVER);
                             if (Save_To_File)
                             {
-                                TempSw.WriteLine(Module1.Get_Accelerometer_Log_Data(Current_Accelerometer_Data));
+                                Save_File_Writer.WriteLine(Module1.Get_Accelerometer_Log_Data(Current_Accelerometer_Data));
                             }
                         }
                     }
@@ -260,7 +260,7 @@ namespace I_Safe_Config
                     // hidden.
                     if (Save_To_File)
                     {
-                        TempSw.Close();
+                        Save_File_Writer.Close();
                     }
                 }
 

@@ -13,9 +13,6 @@ namespace I_Safe_Config
         /// </summary>
         private void Process_Communication_With_Viewer_Application()
         {
-            bool RELEASE_BUTTON = true;
-            
-
             // The compass init countdown is decremented once per call and stops at zero, so its
             // length is measured in calls to this method.
             if (Init_Compass_Timeout_Timer != 0)
@@ -79,7 +76,7 @@ namespace I_Safe_Config
 
             // Stopping happens after the batch so the messages already taken in this call are
             // handled first.
-            if (Viewer_Mode_User_Click_On_Disconnect_Button == RELEASE_BUTTON)
+            if (Viewer_Mode_User_Click_On_Disconnect_Button == true)
             {
                 Start_Or_Stop_Viewer_Application(false);
 
