@@ -14,7 +14,7 @@ namespace I_Safe_Config
         {
             Message_Parser_Class Message_parser = new Message_Parser_Class();
 
-            // Both the original and the 2014 notification layouts are accepted. The baud-rate flag
+            // Both the original and the 2014 notification layouts are accepted. The link type
             // tells the parser which framing to expect.
             if (Message_parser.Check_If_Message_Is_Match(GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.ZALTAZO) ||
                 Message_parser.Check_If_Message_Is_Match(GLOBALS.Message_Types.SAFETY_LONG_MANUEVER_NOTIFICATION_2014, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)GLOBALS.STAR_LINK_TYPE.ZALTAZO))
