@@ -80,8 +80,7 @@ namespace I_Safe_Config
             String Version_SW = "IGNIS";
             String Version_HW = "IGNIS";
 
-            // Selecting the first star link combo entry means the star link framing is used for
-            // matching and parsing.
+            // With the ZALTAZO link type selected, its framing is used for matching and parsing.
             if (Message_Parser.Check_If_Message_Is_Match(711, Data_List, Star_Link_Type_Combo.SelectedIndex == (int)STAR_LINK_TYPE.ZALTAZO))
             {
 
