@@ -42,8 +42,9 @@ namespace I_Safe_Config
                     {
                         Accident_Turn_On_Led_CheckBox.Checked = true;
                         Accident_Turn_On_Buzzer_CheckBox.Checked = true;
-                        // Index 1 must exist in the report type combo, or setting it throws.
-                        Accident_Report_Type_ComboBox.SelectedIndex = 1;
+                        // The time/level report type must exist in the report type combo, or setting it
+                        // throws.
+                        Accident_Report_Type_ComboBox.SelectedIndex = (int)GLOBALS.ACCIDENT_REPORT_TYPE.TIME_LEVEL_REPORT_TYPE;
                         Accident_Speed_Level_Numeric.Value = DEFAULT_SPEED_LEVEL_FOR_ACCIDENT_IN_KM;
                         Accident_Time_To_Check_Speed_Numeric.Value = DEFAULT_TIME_TO_CHECK_SPEED_IN_SECOND;
                         Accident_Minimal_Time_Numeric.Value = DEFAULT_MIN_TIME_FOR_ACCIDENT;
@@ -63,7 +64,7 @@ namespace I_Safe_Config
                     {
                         Accident_Turn_On_Led_CheckBox.Checked = true;
                         Accident_Turn_On_Buzzer_CheckBox.Checked = true;
-                        Accident_Report_Type_ComboBox.SelectedIndex = 1;
+                        Accident_Report_Type_ComboBox.SelectedIndex = (int)GLOBALS.ACCIDENT_REPORT_TYPE.TIME_LEVEL_REPORT_TYPE;
                         Accident_Speed_Level_Numeric.Value = DEFAULT_TIME_TO_CHECK_SPEED_IN_SECOND;
                         Accident_Time_To_Check_Speed_Numeric.Value = DEFAULT_TIME_TO_CHECK_SPEED_IN_SECOND;
                         Accident_Minimal_Time_Numeric.Value = DEFAULT_MIN_TIME_FOR_ACCIDENT;
@@ -83,7 +84,7 @@ namespace I_Safe_Config
                     {
                         Accident_Turn_On_Led_CheckBox.Checked = true;
                         Accident_Turn_On_Buzzer_CheckBox.Checked = true;
-                        Accident_Report_Type_ComboBox.SelectedIndex = 1;
+                        Accident_Report_Type_ComboBox.SelectedIndex = (int)GLOBALS.ACCIDENT_REPORT_TYPE.TIME_LEVEL_REPORT_TYPE;
                         // Node 3 uses 255 as the speed level.
                         Accident_Speed_Level_Numeric.Value = ACC_MADIDA_SPEED_IN_KM;
                         Accident_Time_To_Check_Speed_Numeric.Value = DEFAULT_TIME_TO_CHECK_SPEED_IN_SECOND;
@@ -104,7 +105,7 @@ namespace I_Safe_Config
                     {
                         Accident_Turn_On_Led_CheckBox.Checked = true;
                         Accident_Turn_On_Buzzer_CheckBox.Checked = true;
-                        Accident_Report_Type_ComboBox.SelectedIndex = 1;
+                        Accident_Report_Type_ComboBox.SelectedIndex = (int)GLOBALS.ACCIDENT_REPORT_TYPE.TIME_LEVEL_REPORT_TYPE;
                         // Node 4 sets both the speed level and the check time to
                         // ACC_MADIDA_HATAA_IN_KM, which is 0.
                         Accident_Speed_Level_Numeric.Value = ACC_MADIDA_HATAA_IN_KM;
@@ -140,9 +141,9 @@ namespace I_Safe_Config
             const int OFF_ROAD_DEFAULT_MIN_PERCENT = 10;
 
             Off_Road_Report_Manuver_While_Driving_Check_Box.Checked = false;
-            // Logic index 1 is the choice under which Enable_Off_Road_Parameters enables the two
+            // The time method is the choice under which Enable_Off_Road_Parameters enables the two
             // minutes fields, so these defaults keep them editable.
-            Off_Road_Calculate_Logic_ComboBox.SelectedIndex = 1;
+            Off_Road_Calculate_Logic_ComboBox.SelectedIndex = (int)GLOBALS.OFF_ROAD_CACULATE_METHOD.OFF_ROAD_TIME_METHOD;
             Off_Road_Total_Minutes_In_Second_Level_Numeric_Up_Down.Value = OFF_ROAD_DEFAULT_MINUTES_IN_SECOND_LEVEL;
             Off_Road_Total_Minutes_In_Third_Level_Numeric_Up_Down.Value = OFF_ROAD_DEFAULT_MINUTES_IN_THIRD_LEVEL;
             Off_Road_Total_Sum_Level_1_Numeric.Value = OFF_ROAD_DEFAULT_TOTAL_SUM_LEVEL_1;
